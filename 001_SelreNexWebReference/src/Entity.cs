@@ -1,0 +1,213 @@
+namespace SelreNex.WebReference {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(IntegrationVendorWidget))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketTagAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TagAlias))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Tag))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TagGroup))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeletedTaskActivityLog))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeletedTicketActivityLog))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeletedTicketLog))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketRmaCredit))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductCategoryUdfAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductCategory))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WebhookEventErrorLog))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductWebhookUdfField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactWebhookUdfField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountWebhookUdfField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductWebhookField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactWebhookField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountWebhookField))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductWebhookExcludedResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactWebhookExcludedResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountWebhookExcludedResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductWebhook))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactWebhook))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountWebhook))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ComanagedAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProductNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChangeOrderCost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListProductTier))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProductTier))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductBillingProductAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactBillingProductAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractBillingRule))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractExclusionSetExcludedRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractExclusionSetExcludedWorkType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractExclusionSet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketChecklistLibrary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChecklistLibraryChecklistItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChecklistLibrary))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketAdditionalInstalledProduct))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketHistory))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactGroupContact))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContactGroup))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceServiceDeskRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SurveyResults))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Survey))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PurchaseApproval))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceLevelAgreementResults))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketCategoryFieldDefaults))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketCategory))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketChecklistItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountPhysicalLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BusinessDivisionSubdivisionResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BusinessDivisionSubdivision))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BusinessSubdivision))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BusinessDivision))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BusinessLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Holiday))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(HolidaySet))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceRoleQueue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceRoleDepartment))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListWorkTypeModifier))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListServiceBundle))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListMaterialCode))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListProduct))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PriceListService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Currency))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(WorkTypeModifier))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(NotificationHistory))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountAlert))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceBundleService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketSecondaryResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketAdditionalContact))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaskSecondaryResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaskPredecessor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Department))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PaymentTerm))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InvoiceTemplate))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AdditionalInvoiceFieldValue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UserDefinedFieldListItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UserDefinedFieldDefinition))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InternalLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketCost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketChangeRequestApproval))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChangeRequestLink))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProjectCost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractCost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BillingItemApprovalLevel))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProjectNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaskNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpenseItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpenseReport))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClientPortalUser))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(BillingItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Resource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubscriptionPeriod))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Subscription))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductTypeUdfAssociation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProductType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InstalledProduct))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractExclusionRole))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractExclusionAllocationCode))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Contract))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountTeam))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Account))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ActionType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountToDo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TicketNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Contact))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Ticket))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AllocationCode))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Invoice))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Role))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Phase))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Project))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ProductVendor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Product))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Task))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceCallTicketResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceCallTaskResource))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceCall))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceCallTicket))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceCallTask))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Appointment))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TimeEntry))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractService))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractServiceBundle))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractNote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractMilestone))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractRoleCost))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractRate))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractFactor))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractTicketPurchase))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractBlock))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractRetainer))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractServiceBundleAdjustment))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractServiceAdjustment))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractServiceUnit))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractServiceBundleUnit))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Opportunity))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InventoryLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InventoryItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InventoryItemSerialNumber))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(InventoryTransfer))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PurchaseOrderReceive))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PurchaseOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PurchaseOrderItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(QuoteItem))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Country))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SalesOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(QuoteTemplate))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Quote))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Skill))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ShippingType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceBundle))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Service))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResourceSkill))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AccountLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaxRegion))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaxCategory))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Tax))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ClassificationIcon))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(QuoteLocation))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AttachmentInfo))]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://autotask.net/ATWS/v1_6/")]
+    public abstract class Entity {
+        
+        private Field[] fieldsField;
+        
+        private long idField;
+
+        private UserDefinedField[] userDefinedFieldsField;
+        
+        /// <remarks/>
+        public Field[] Fields {
+            get {
+                return this.fieldsField;
+            }
+            set {
+                this.fieldsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public long id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public UserDefinedField[] UserDefinedFields {
+            get {
+                return this.userDefinedFieldsField;
+            }
+            set {
+                this.userDefinedFieldsField = value;
+            }
+        }
+    }
+}
