@@ -141,11 +141,11 @@ namespace EPPutilCore
 
 		public static void purgeQueue(string q)
 		{
-			String msg;
-			String sig = getSig(q, out msg, false);
+			String msg = "";
+			String sig = getSig(q, ref msg, false);
 			while (sig != "EMPTYQUEUE")
 			{
-				sig = getSig(q, out msg, true);
+				sig = getSig(q, ref msg, true);
 			}
 		}
 
@@ -154,6 +154,7 @@ namespace EPPutilCore
 			try
 			{
 				regRoot = Registry.LocalMachine.CreateSubKey(EPPreg, RegistryKeyPermissionCheck.ReadWriteSubTree);
+				regRoot.Close();
 			}
 			catch
 			{
@@ -174,8 +175,10 @@ namespace EPPutilCore
 			}
 			try
 			{
+				regRoot?.Close();
 				regRoot = Registry.LocalMachine.CreateSubKey(EPPreg);
 				regRoot.SetValue(regName, newVal);
+				regRoot.Close();
 				if (regName == "EPPversion")
 				{
 					Debug.WriteLine("[EC][EPP] EPP version changed in registry:"+newVal+"-"+trace());
@@ -203,6 +206,7 @@ namespace EPPutilCore
 			try
 			{
 				val = regRoot.GetValue (regName, defaultVal).ToString();
+				regRoot.Close();
 			}
 			catch
 			{
@@ -212,6 +216,7 @@ namespace EPPutilCore
 				{
 					regRoot = Registry.LocalMachine.CreateSubKey(EPPreg);
 					regRoot.SetValue(regName, val); 
+					regRoot.Close();
 				}
 				catch
 				{
@@ -235,12 +240,15 @@ namespace EPPutilCore
 				initReg();
 			}
             regRoot.DeleteValue(regName, false);
+            regRoot.Close();
 		}
 
 		public static List<string> getValueNames()
 		{
             RegistryKey regRoot = Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadSubTree);
-			return (regRoot.GetValueNames()).ToList();
+			List<string> names = (regRoot.GetValueNames()).ToList();
+			regRoot.Close();
+			return names;
 		}
 
 		public static String params2Values(params Object[] VALUES)
@@ -271,6 +279,7 @@ namespace EPPutilCore
 			RegistryKey inbox = Registry.LocalMachine.CreateSubKey(keyPath);
 			String keyName = String.Format("{0:000}.{1}.{2}.{3}",priority, DateTime.Now.ToString("yyyyMMddHHmmssfff"), Guid.NewGuid(), sig);
 			inbox.SetValue(keyName, value);
+			inbox.Close();
 			if (!noLog)
 			{
 				Util.Dbg(String.Format("SIG:sending {0} to {1}, pri = {2}, value = {3} keyname = {4}", sig, procTo, priority, value, keyName));
@@ -278,7 +287,7 @@ namespace EPPutilCore
 			}
 		}
 
-		public static String getSig(string queueName, out String value, bool noLog = false)
+		public static String getSig(string queueName, ref String value, bool noLog = false)
 		{
 			String sig = "EMPTYQUEUE";
 			value = "";
@@ -297,6 +306,7 @@ namespace EPPutilCore
 						value = inbox.GetValue(keyName).ToString();
 						inbox.DeleteValue(keyName);                                                   // delete it
 					}
+					inbox.Close();
 				}
 			}
 			catch (Exception ex)
@@ -329,19 +339,20 @@ namespace EPPutilCore
 					i++;
 					count--;
 				}
+				inbox.Close();
 			}
 		}
 
 		public static SQLiteConnection dbOpen()
 		{
-			SQLiteConnection sqlite_conn = new SQLiteConnection(@"Data Source=" + getFromReg("DB Path", "") + @";Version=3;");
+			SQLiteConnection sqlite_conn = new SQLiteConnection(@"Data Source=" + getFromReg("DB path", "") + @";Version=3;");
             try
 			{
 				sqlite_conn.Open();
 			}
 			catch (Exception e)
 			{
-				Util.Dbg("Could not open Database(" + getFromReg("DB Path", "") + "): " + e.ToString());
+				Util.Dbg("Could not open Database(" + getFromReg("DB path", "") + "): " + e.ToString());
                 throw e;
 			}
             return sqlite_conn;
@@ -440,15 +451,15 @@ namespace EPPutilCore
 			createTableOrIndex("CREATE TABLE DLFilter (criterion VARCHAR(100), id VARCHAR(100), name VARCHAR(200), isActive VARCHAR(100), show VARCHAR(100))", "DLFilter");
 			createTableOrIndex("CREATE UNIQUE INDEX DLFilterIndex on DLFilter (criterion,id)", "DLFilterIndex");
 
-			createTableOrIndex("CREATE TABLE solverenServer (fqdn VARCHAR(100) PRIMARY KEY, version VARCHAR(23), username VARCHAR(100), password VARCHAR(100), port VARCHAR(20), isdomain VARCHAR(5))", "solverenServer");
-			createTableOrIndex("CREATE TABLE solverenLicense (fqdn VARCHAR(100), licensedTo VARCHAR(100),seats INTEGER,expires VARCHAR(25),prodName VARCHAR(200),licId VARCHAR(200) PRIMARY KEY,partnerId VARCHAR(200))","solverenLicense");
-			createTableOrIndex("CREATE TABLE solverenGroup (serverFQDN VARCHAR(100), name VARCHAR(200), uuid VARCHAR(100), parentid VARCHAR(100), description VARCHAR(1000), type VARCHAR(100), contractID VARCHAR(100), priority VARCHAR(100), rank VARCHAR(100), PRIMARY KEY(serverFQDN,uuid))", "solverenGroup");
-			createTableOrIndex("CREATE UNIQUE INDEX solverenGroupIndex on solverenGroup (serverFQDN,uuid)", "solverenGroupIndex");
+			createTableOrIndex("CREATE TABLE esetServer (fqdn VARCHAR(100) PRIMARY KEY, version VARCHAR(23), username VARCHAR(100), password VARCHAR(100), port VARCHAR(20), isdomain VARCHAR(5))", "esetServer");
+			createTableOrIndex("CREATE TABLE esetLicense (fqdn VARCHAR(100), licensedTo VARCHAR(100),seats INTEGER,expires VARCHAR(25),prodName VARCHAR(200),licId VARCHAR(200) PRIMARY KEY,partnerId VARCHAR(200))","esetLicense");
+			createTableOrIndex("CREATE TABLE esetGroup (serverFQDN VARCHAR(100), name VARCHAR(200), uuid VARCHAR(100), parentid VARCHAR(100), description VARCHAR(1000), type VARCHAR(100), contractID VARCHAR(100), priority VARCHAR(100), rank VARCHAR(100), PRIMARY KEY(serverFQDN,uuid))", "esetGroup");
+			createTableOrIndex("CREATE UNIQUE INDEX esetGroupIndex on esetGroup (serverFQDN,uuid)", "esetGroupIndex");
 
-			createTableOrIndex("CREATE TABLE solverenProduct (name VARCHAR(100), psaServiceID VARCHAR(100))", "solverenProduct");
-			createTableOrIndex("CREATE UNIQUE INDEX solverenProductIndex on solverenProduct (name)", "solverenProductIndex");
+			createTableOrIndex("CREATE TABLE esetProduct (name VARCHAR(100), psaServiceID VARCHAR(100))", "esetProduct");
+			createTableOrIndex("CREATE UNIQUE INDEX esetProductIndex on esetProduct (name)", "esetProductIndex");
 
-			createTableOrIndex("CREATE TABLE solverenEndpoint ( " +
+			createTableOrIndex("CREATE TABLE esetEndpoint ( " +
 										"uuid VARCHAR(100), " +
 										"active VARCHAR(100), " +
 										"name VARCHAR(100), " +
@@ -464,10 +475,10 @@ namespace EPPutilCore
 										"groupID VARCHAR(100), " +
 										"assetID VARCHAR(100), " +
 										"productName VARCHAR(100)" +
-										")", "solverenEndpoint");
-			createTableOrIndex("CREATE UNIQUE INDEX solverenEndpointIndex on solverenEndpoint (serverID, groupID, uuid)", "solverenEndpointIndex");
+										")", "esetEndpoint");
+			createTableOrIndex("CREATE UNIQUE INDEX esetEndpointIndex on esetEndpoint (serverID, groupID, uuid)", "esetEndpointIndex");
 
-			createTableOrIndex("CREATE TABLE solverenReport (reportedOn VARCHAR(20), serverFQDN VARCHAR(100), groupName VARCHAR(100), productName VARCHAR(100), seatCount INTEGER, contractID VARCHAR(100), serviceID VARCHAR(100))", "solverenReport");
+			createTableOrIndex("CREATE TABLE esetReport (reportedOn VARCHAR(20), serverFQDN VARCHAR(100), groupName VARCHAR(100), productName VARCHAR(100), seatCount INTEGER, contractID VARCHAR(100), serviceID VARCHAR(100))", "esetReport");
 		}
 
 		public static void createTableOrIndex(string sql, string tableOrIndexName)
@@ -505,7 +516,7 @@ namespace EPPutilCore
 			createTableOrIndex("CREATE TABLE psaContractServiceUnit (id VARCHAR(100), contractID VARCHAR(100), serviceID VARCHAR(100), units INTEGER, startDate VARCHAR(100), endDate VARCHAR(100), isActive VARCHAR(5))", "psaContractServiceUnit");
 			createTableOrIndex("CREATE UNIQUE INDEX psaContractServiceUnitIndex on psaContractServiceUnit (id,contractID,serviceID)", "psaContractServiceUnitIndex");
 
-			createTableOrIndex("CREATE TABLE psaReconciliation (contractID VARCHAR(100), serviceID VARCHAR(100), psaSeatCount INTEGER, solverenSeatCount INTEGER, detailID VARCHAR(100), itemDescription VARCHAR(100), autoSubmit VARCHAR(5))", "psaReconciliation");
+			createTableOrIndex("CREATE TABLE psaReconciliation (contractID VARCHAR(100), serviceID VARCHAR(100), psaSeatCount INTEGER, esetSeatCount INTEGER, detailID VARCHAR(100), itemDescription VARCHAR(100), autoSubmit VARCHAR(5))", "psaReconciliation");
 			createTableOrIndex("CREATE UNIQUE INDEX psaReconciliationIndex on psaReconciliation (contractID,serviceID)", "psaReconciliationIndex");
 
 			createTableOrIndex("CREATE TABLE psaTransaction (transactionDate VARCHAR(100), contractID VARCHAR(100), serviceID VARCHAR(100), seatCount INTEGER, accountName VARCHAR(100), contractName VARCHAR(100), serviceName VARCHAR(100), diag VARCHAR(500),detailID INTEGER)", "psaTransaction");
