@@ -120,7 +120,7 @@ namespace EPP.Tests
         [Fact]
         public void EndpointMissingFromANewInventoryTurnsInactiveAndGroupMappingSurvives()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "eset-vanish");
+            string dir = Path.Combine(Path.GetTempPath(), "eset-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             XElement server = XElement.Load(Path.Combine(Data, Era6 + ".xml"));
             server.Save(Path.Combine(dir, Era6 + ".xml"));
@@ -169,7 +169,7 @@ namespace EPP.Tests
         [Fact]
         public void TestConnectionWithASecondArgumentTriesTheBuiltInServerOfThe53Helper()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "eset-builtin");
+            string dir = Path.Combine(Path.GetTempPath(), "eset-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             XElement local = XElement.Load(Path.Combine(Data, Era5 + ".xml"));
             local.SetAttributeValue("port", "2226");
