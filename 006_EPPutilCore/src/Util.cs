@@ -133,7 +133,7 @@ namespace EPPutilCore
 		public static void logToGUI(string msg,[CallerFilePath] string @file = "",[CallerMemberName] string member = "",[CallerLineNumber] int line = 0)
 		{
 			string finalMsg = String.Format("{0} ({1}): {2}",
-					DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fff ")+@file.Split('\\').Last().Split('.').First(), line, msg
+					DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss:fff ")+@file.Split('\\', '/').Last().Split('.').First(), line, msg
 					);
 			Dbg(String.Format("log to Gui -> [{0}]",finalMsg));
 			sendSig("LOG","GUI",100, finalMsg,true);
