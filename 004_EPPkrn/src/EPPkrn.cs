@@ -517,9 +517,9 @@ namespace EPPkrn
                         // server before its helper is started.
                         Util.setToReg("EPPesetArg2", fqdn);
                         // The helper folder comes from the server's stored version, e.g. "6.4"
-                        // gives "SOLVEREN6.4". CallProcess maps that to "SOLVEREN6.3" and runs
-                        // ...\SOLVEREN PSA Plug-in\SOLVEREN6.3\EPPsolveren6.3.exe.
-                        if (CallProcess($"SOLVEREN{version}"))
+                        // gives "ESET6.4". CallProcess maps that to "ESET6.3" and runs
+                        // ...\ESET PSA Plug-in\ESET6.3\EPPeset6.3.exe.
+                        if (CallProcess($"ESET{version}"))
                         {
                             Util.logToGUI($"GREEN.ERAS Server {fqdn} synced");
                         }
@@ -548,7 +548,7 @@ namespace EPPkrn
             string version = Util.getFromReg($"{fqdn} Version");
             Util.logToGUI("Will refresh FROM SOLVEREN Server at FQDN: [" + fqdn + "], version: " + version);
             Util.setToReg("EPPesetArg2", fqdn);
-            CallProcess($"SOLVEREN{version}");
+            CallProcess($"ESET{version}");
             Util.logToGUI($"GREEN.SOLVEREN server {fqdn} has synced");
             ESETtimer.Start();
             ESETinProgress = false;
@@ -564,7 +564,7 @@ namespace EPPkrn
             PSA = Util.getFromReg("PSA").ToLower();
             Util.Dbg($"PSA = {PSA}");
             if( PSA == "" ) return; // too soon
-            InstallationKey = Util.getFromReg("eStat Installation Key");
+            InstallationKey = Util.getFromReg("ESTAT Installation Key");
 
             if (InstallationKey == "")
             {
@@ -633,7 +633,7 @@ namespace EPPkrn
             // ==================
             //
             List<EStats.EStats.eraLicense> licenses = new List<EStats.EStats.eraLicense>();
-            DataTable dt = Util.runSQLFillTable("SELECT * FROM solverenLicense");
+            DataTable dt = Util.runSQLFillTable("SELECT * FROM esetLicense");
 
             if (dt == null)
             {
@@ -658,7 +658,7 @@ namespace EPPkrn
             // ===================
             // 2. Endpoint Count
             // =================== 
-            string qryr = "SELECT solverenEndpoint.productName As product, Count(solverenEndpoint.productName) As seats FROM solverenEndpoint INNER JOIN solverenGroup On solverenEndpoint.groupID = solverenGroup.uuid WHERE solverenGroup.type = 'static' And solverenEndpoint.active = 'TRUE' Group By solverenEndpoint.productName";
+            string qryr = "SELECT esetEndpoint.productName As product, Count(esetEndpoint.productName) As seats FROM esetEndpoint INNER JOIN esetGroup On esetEndpoint.groupID = esetGroup.uuid WHERE esetGroup.type = 'static' And esetEndpoint.active = 'TRUE' Group By esetEndpoint.productName";
             DataTable dr = Util.runSQLFillTable(qryr);
 
             int totalSeats = 0;
@@ -744,11 +744,11 @@ namespace EPPkrn
             }
 
             //
-            // SOLVEREN 6.3+ and 6.4 servers share the 6.3 wrapper
+            // ESET 6.3+ and 6.4 servers share the 6.3 wrapper
             //
-            if (s == "SOLVEREN6.3+" || s == "SOLVEREN6.4")
+            if (s == "ESET6.3+" || s == "ESET6.4")
             {
-                s = "SOLVEREN6.3";
+                s = "ESET6.3";
             }
             
             Util.logToGUI($"STATUS.CallProcess: {s}, arg: {arg}");
@@ -757,15 +757,15 @@ namespace EPPkrn
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             startInfo.CreateNoWindow = true;
             startInfo.ErrorDialog = false;
-            startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\SOLVEREN\\SOLVEREN PSA Plug-in";
-            if( s.StartsWith("SOLVEREN"))
+            startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in";
+            if( s.StartsWith("ESET"))
             {
-                startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\SOLVEREN\\SOLVEREN PSA Plug-in\\" + s;
+                startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in\\" + s;
             }
 
             // The file name is the lowercased helper name; e.g. PSA "autotask" runs
-            // SelreNex.exe from the plug-in folder.
-            startInfo.FileName = $"{startInfo.WorkingDirectory}\\EPP{s.ToLower()}.exe";
+            // EPPautotask.exe from the plug-in folder. Process.Start needs the platform's separator.
+            startInfo.FileName = $"{startInfo.WorkingDirectory}\\EPP{s.ToLower()}.exe".Replace('\\', Path.DirectorySeparatorChar);
             
             startInfo.Arguments = arg;
             Util.logToGUI($"STATUS.process: {s}, args: {arg}, WD: {startInfo.WorkingDirectory}, filename: {startInfo.FileName}");
@@ -784,7 +784,7 @@ namespace EPPkrn
                 countr++;
 
                 // Progress goes to the PSA counter only when s is exactly the PSA name; every
-                // other helper, including the remapped SOLVEREN names, reports as the SOLVEREN
+                // other helper, including the remapped ESET names, reports as the ESET
                 // counter.
                 if (s == PSA)
                 {

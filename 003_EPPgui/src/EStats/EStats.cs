@@ -39,7 +39,8 @@ namespace EStats
         /// </summary>
         private static string otherchar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
-        private string server_url = "https://stats-service.example/plugin_statistics/";
+        // The registry setting "EStats URL" points the reports elsewhere (e.g. a local stand-in).
+        private string server_url = EPPutilCore.Util.getFromReg("EStats URL", "https://stats-service.example/plugin_statistics/");
 
         /// <summary>
         /// The counts go through the property setters, so the default of -1 leaves them out of
