@@ -230,6 +230,7 @@ namespace EPPkrn
                 Util.deleteFromReg("SyncPSA");
                 Util.deleteFromReg("ERA Servers");
                 Util.deleteFromReg("xCreds");
+                Util.deleteFromReg("DB created");   // so dbCreate makes the tables again in the reset DB
 
                 // Reset debug flags
                 
