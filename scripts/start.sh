@@ -1,6 +1,7 @@
 #!/bin/bash
 # Builds and installs (scripts/install.sh), then starts the EStats stand-in (127.0.0.1:8787), the service
-# EPPkrn under mono-service and the GUI under Xvfb (or on $DISPLAY when set). scripts/stop.sh stops them.
+# EPPkrn under mono-service and the GUI under Xvfb ($XVFB_DISPLAY, default :99; or on $DISPLAY when set).
+# scripts/stop.sh stops them.
 set -e
 repo=$(cd "$(dirname "$0")/.." && pwd)
 INST="/ESET/ESET PSA Plug-in"
@@ -13,7 +14,7 @@ python3 "$repo/stubs/EStatsServer/estats_server.py" $ESTATS_PORT > "$RUN/estats.
 echo $! > "$RUN/estats.pid"
 (cd "$INST" && mono-service -l:$RUN/EPPkrn.pid -d:. -m:EPPkrn EPPkrn.exe)
 if [ -z "$DISPLAY" ]; then
-    export DISPLAY=${XVFB_DISPLAY:-:93}
+    export DISPLAY=${XVFB_DISPLAY:-:99}
     Xvfb $DISPLAY -screen 0 1280x1024x24 > "$RUN/xvfb.log" 2>&1 &
     echo $! > "$RUN/xvfb.pid"
     sleep 1
