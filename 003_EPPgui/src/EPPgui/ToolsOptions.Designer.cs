@@ -214,7 +214,6 @@ namespace EPPgui
             this.eraIntervalUpDown.Name = "eraIntervalUpDown";
             this.eraIntervalUpDown.Size = new System.Drawing.Size(80, 22);
             this.eraIntervalUpDown.TabIndex = 1;
-            this.eraIntervalUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.eraIntervalUpDown.ValueChanged += new System.EventHandler(this.eraIntervalUpDown_ValueChanged);
             // 
             // psaIntervalLabel
@@ -237,7 +236,6 @@ namespace EPPgui
             this.psaIntervalUpDown.Name = "psaIntervalUpDown";
             this.psaIntervalUpDown.Size = new System.Drawing.Size(80, 22);
             this.psaIntervalUpDown.TabIndex = 3;
-            this.psaIntervalUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.psaIntervalUpDown.ValueChanged += new System.EventHandler(this.psaIntervalUpDown_ValueChanged);
             // 
             // modeGroupBox
