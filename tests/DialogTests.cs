@@ -91,7 +91,7 @@ namespace EPP.Tests
         public void EraServersAreEditedThroughTheServerDialog_AndRemovedKeepingTheListForm()
         {
             Util.setToReg("ERA Servers", "|a.example.test|b.example.test|c.example.test|");
-            Util.setToReg("b.example.test Port", "2226");
+            Util.setToReg("b.example.test Username", "admin2");
             Util.setToReg("b.example.test FQDN", "b.example.test");
             using (var f = new ToolsOptions())
             {
@@ -104,10 +104,10 @@ namespace EPP.Tests
                 {
                     // the edit constructor: the selected server, read-only, with its stored settings
                     var server = (TextBox)d.Controls["serverTextBox"];
-                    seen = $"{server.Text} {server.ReadOnly} {d.Controls["portTextBox"].Text}";
+                    seen = $"{server.Text} {server.ReadOnly} {d.Controls["usernameTextBox"].Text}";
                     d.Close();
                 });
-                Assert.Equal("b.example.test True 2226", seen);
+                Assert.Equal("b.example.test True admin2", seen);
                 Answering("OK", () => Click(f, "addServerButton_Click"), d =>
                 {
                     var server = (TextBox)d.Controls["serverTextBox"];
@@ -118,7 +118,7 @@ namespace EPP.Tests
                 Click(f, "removeServerButton_Click");
                 Assert.Equal(new[] { "a.example.test", "c.example.test" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal("|a.example.test|c.example.test|", Util.getFromReg("ERA Servers", ""));
-                Assert.Equal("", Util.getFromReg("b.example.test Port", ""));
+                Assert.Equal("", Util.getFromReg("b.example.test Username", ""));
                 Assert.Equal("", Util.getFromReg("b.example.test FQDN", ""));
                 // removing the last ones leaves the empty list "|"
                 list.Items[0].Selected = true; Click(f, "removeServerButton_Click");
