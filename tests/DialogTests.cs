@@ -28,14 +28,19 @@ namespace EPP.Tests
             f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
 
         // Runs act while every dialog it opens modally is answered: a message box by the named
-        // button, any other form by inspect (which closes it). Gives what each message box said.
+        // button, any other form by inspect. Gives what each message box said.
         static List<string> Answering(string button, Action act, Action<Form> inspect = null)
         {
             var said = new List<string>();
-            var open = Application.OpenForms.Cast<Form>().ToList();
+            var initial = Application.OpenForms.Cast<Form>().ToList();
+            var open = initial.ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            DateTime deadline = DateTime.Now.AddSeconds(60);
             timer.Tick += (s, e) =>
             {
+                // a dialog left open past the deadline is closed, so that the test fails, not hangs
+                if (DateTime.Now > deadline)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !initial.Contains(f)).ToList()) f.Close();
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !open.Contains(f) && f.Visible).ToList())
                 {
                     open.Add(f);
@@ -59,70 +64,92 @@ namespace EPP.Tests
             return sigs;
         }
 
+        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "../../.."));
+
         [Fact]
         public void PsaCredentialsAreSavedAsTheXmlThatThePsaHelperReads_AndTestedThroughIt()
         {
+            // the PSA helper where the main window starts it, on a copy of the Autotask stand-in's data
+            string data = Path.GetTempFileName();
+            File.Copy(Path.Combine(Repo, "stubs/Autotask/data/autotask.xml"), data, true);
+            Util.setToReg("Autotask DataFile", data);
+            Util.setToReg("InstallDir", Path.Combine(Repo, "001_SelreNexWebReference/bin/Debug"));
             Util.setToReg("xCreds", "");
-            Util.setToReg("InstallDir", Bin);
-            Util.setToReg("Autotask DataFile", Directory.GetFiles(Path.GetFullPath(Path.Combine(Bin, "../../../stubs/Autotask/data")), "autotask.*")[0]);
-            foreach (var pw in new[] { ("Wrong", "Connection failed"), ("Secret123", "Connection OK") })
+            foreach (var (password, result) in new[] { ("Wrong", "Connection failed"), ("Secret123", "Connection OK") })
             {
                 EPPFixture.Drain("EPPAUTOTASK"); EPPFixture.Drain("GUICONNECTION");
                 using (var f = new ToolsOptions())
                 {
                     f.Show();
                     Get<TextBox>(f, "usernameTextBox").Text = "api@example.test";
-                    Get<TextBox>(f, "passwordTextBox").Text = pw.Item1;
+                    Get<TextBox>(f, "passwordTextBox").Text = password;
                     Click(f, "testPSAButton_Click");
                     var status = Get<Label>(f, "psaStatusLabel");
                     for (int i = 0; i < 600 && status.Text == "Testing ..."; i++) { Application.DoEvents(); Thread.Sleep(100); }
-                    Assert.Equal(pw.Item2, status.Text);
+                    Assert.Equal(result, status.Text);
                 }
                 var creds = XElement.Parse(Util.getFromReg("xCreds", ""));
                 Assert.Equal("api@example.test", creds.Element("username").Value);
-                Assert.Equal(pw.Item1, Util.passDecode(creds.Element("password").Value));
+                Assert.Equal(password, Util.passDecode(creds.Element("password").Value));
             }
             // the saved credentials come back when the dialog opens again
             using (var f = new ToolsOptions())
                 Assert.Equal("Secret123", Get<TextBox>(f, "passwordTextBox").Text);
+            File.Delete(data);
         }
 
         [Fact]
-        public void EraServersAreEditedThroughTheServerDialog_AndRemovedKeepingTheListForm()
+        public void EraServersAreAddedAndEditedThroughTheServerDialog_AndRemovedKeepingTheListForm()
         {
-            Util.setToReg("ERA Servers", "|a.example.test|b.example.test|c.example.test|");
-            Util.setToReg("b.example.test Username", "admin2");
-            Util.setToReg("b.example.test FQDN", "b.example.test");
+            // the ERA helper where the server dialog starts it, on the ERA stand-in's example data
+            string helper = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "/ESET/ESET PSA Plug-in/ESET6.3";
+            Directory.CreateDirectory(helper);
+            foreach (string file in Directory.GetFiles(Path.Combine(Repo, "002_EPPeset/bin/Debug")))
+                File.Copy(file, Path.Combine(helper, Path.GetFileName(file)), true);
+            Util.setToReg("EraApiWrapper DataDir", Path.Combine(Repo, "stubs/EraApiWrapper/data"));
+            Util.setToReg("ERA Servers", "|a.example.test|");
+            Util.setToReg("era6.example.test Domain Creds", "");
+            EPPFixture.Drain("KRN");
+            string seen = null;
             using (var f = new ToolsOptions())
             {
                 f.Show();
                 var list = Get<ListView>(f, "serversListView");
-                Assert.Equal(new[] { "a.example.test", "b.example.test", "c.example.test" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Func<string> names = () => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // added with the wrong password: refused; with the right one: stored
+                var said = Answering("OK", () => Click(f, "addServerButton_Click"), d => d.BeginInvoke((Action)(() =>
+                {
+                    d.Controls["serverTextBox"].Text = "era6.example.test";
+                    d.Controls["passwordTextBox"].Text = "Wrong";
+                    ((Button)d.Controls["addSaveButton"]).PerformClick();
+                    seen = Util.getFromReg("ERA Servers", "");
+                    d.Controls["passwordTextBox"].Text = "Era6Secret";
+                    ((Button)d.Controls["addSaveButton"]).PerformClick();
+                })));
+                Assert.Equal("|a.example.test|", seen);
+                Assert.Equal(new[] { "Connection Failed", "Connection OK" }, said.Select(m => m.Split('\n')[0]));
+                Assert.Equal("a.example.test era6.example.test", names());
+                Assert.Equal("|a.example.test|era6.example.test|", Util.getFromReg("ERA Servers", ""));
+                Assert.Equal("Era6Secret", Util.passDecode(Util.getFromReg("era6.example.test Password", "")));
+                // edited: the edit dialog opens on the selected server and saves over it
                 list.Items[1].Selected = true;
-                string seen = null;
-                Answering("OK", () => Click(f, "editServerButton_Click"), d =>
+                Answering("OK", () => Click(f, "editServerButton_Click"), d => d.BeginInvoke((Action)(() =>
                 {
-                    // the edit constructor: the selected server, read-only, with its stored settings
-                    var server = (TextBox)d.Controls["serverTextBox"];
-                    seen = $"{server.Text} {server.ReadOnly} {d.Controls["usernameTextBox"].Text}";
-                    d.Close();
-                });
-                Assert.Equal("b.example.test True admin2", seen);
-                Answering("OK", () => Click(f, "addServerButton_Click"), d =>
-                {
-                    var server = (TextBox)d.Controls["serverTextBox"];
-                    seen = $"'{server.Text}' {server.ReadOnly} {d.Controls["addSaveButton"].Text}";
-                    d.Close();
-                });
-                Assert.Equal("'' False Add", seen);
+                    seen = $"{d.Controls["serverTextBox"].Text} {((TextBox)d.Controls["serverTextBox"]).ReadOnly} {d.Controls["passwordTextBox"].Text}";
+                    ((CheckBox)d.Controls["domainCredsCheckBox"]).Checked = true;
+                    ((Button)d.Controls["addSaveButton"]).PerformClick();
+                })));
+                Assert.Equal("era6.example.test True Era6Secret", seen);
+                Assert.Equal("True", Util.getFromReg("era6.example.test Domain Creds", ""));
+                Assert.Equal("|a.example.test|era6.example.test|", Util.getFromReg("ERA Servers", ""));
+                Assert.Equal(new[] { "ESETSINGLEDOWNLOAD", "ESETSINGLEDOWNLOAD" }, Queue("KRN"));
+                // removed: the list keeps its "|a|b|" form, down to the empty "|"
                 Click(f, "removeServerButton_Click");
-                Assert.Equal(new[] { "a.example.test", "c.example.test" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-                Assert.Equal("|a.example.test|c.example.test|", Util.getFromReg("ERA Servers", ""));
-                Assert.Equal("", Util.getFromReg("b.example.test Username", ""));
-                Assert.Equal("", Util.getFromReg("b.example.test FQDN", ""));
-                // removing the last ones leaves the empty list "|"
-                list.Items[0].Selected = true; Click(f, "removeServerButton_Click");
-                list.Items[0].Selected = true; Click(f, "removeServerButton_Click");
+                Assert.Equal("a.example.test", names());
+                Assert.Equal("|a.example.test|", Util.getFromReg("ERA Servers", ""));
+                Assert.Equal("", Util.getFromReg("era6.example.test Password", ""));
+                list.Items[0].Selected = true;
+                Click(f, "removeServerButton_Click");
                 Assert.Equal("|", Util.getFromReg("ERA Servers", ""));
             }
         }
