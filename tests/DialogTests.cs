@@ -20,6 +20,7 @@ namespace EPP.Tests
     public class DialogTests
     {
         static readonly string Bin = Path.GetDirectoryName(typeof(DialogTests).Assembly.Location);
+        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "../../.."));
 
         static T Get<T>(Form f, string name) =>
             (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -63,8 +64,6 @@ namespace EPP.Tests
             while ((sig = Util.getSig(q, ref value, true)) != "EMPTYQUEUE") sigs.Add(sig);
             return sigs;
         }
-
-        static readonly string Repo = Path.GetFullPath(Path.Combine(Bin, "../../.."));
 
         [Fact]
         public void PsaCredentialsAreSavedAsTheXmlThatThePsaHelperReads_AndTestedThroughIt()
