@@ -72,6 +72,7 @@ namespace EPP.Tests
             string data = Path.GetTempFileName();
             File.Copy(Path.Combine(Repo, "stubs/Autotask/data/autotask.xml"), data, true);
             Util.setToReg("Autotask DataFile", data);
+            string installDir = Util.getFromReg("InstallDir", "");
             Util.setToReg("InstallDir", Path.Combine(Repo, "001_SelreNexWebReference/bin/Debug"));
             Util.setToReg("xCreds", "");
             foreach (var (password, result) in new[] { ("Wrong", "Connection failed"), ("Secret123", "Connection OK") })
@@ -95,6 +96,7 @@ namespace EPP.Tests
             using (var f = new ToolsOptions())
                 Assert.Equal("Secret123", Get<TextBox>(f, "passwordTextBox").Text);
             File.Delete(data);
+            Util.setToReg("InstallDir", installDir);
         }
 
         [Fact]
