@@ -58,8 +58,8 @@ namespace EPP.Tests
         {
             Util.runSQLNonQuery("DROP TABLE IF EXISTS utilSaveTest");
             Util.runSQLNonQuery("CREATE TABLE utilSaveTest (a VARCHAR(100), b VARCHAR(100))");
-            string sqlLog = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/SOLVEREN/SOLVEREN PSA Plug-in/logs/" + DateTime.Now.ToString("yyyyMMdd"),
-                                               "EPP_SQL.log", SearchOption.AllDirectories).Single();
+            string sqlLog = string.Format("{0}/SOLVEREN/SOLVEREN PSA Plug-in/logs/{1}/v{2}({3})/EPP_SQL.log", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                                          DateTime.Now.ToString("yyyyMMdd"), Util.getFromReg("EPPversion"), Util.getFromReg("PSA"));
             Func<int> statements = () => File.ReadAllLines(sqlLog).Count(l => l.Contains("INSERT INTO utilSaveTest"));
             int before = statements();
 

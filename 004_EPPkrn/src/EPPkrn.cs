@@ -681,9 +681,9 @@ namespace EPPkrn
             Util.Dbg("Estats Total Seats: " + totalSeats.ToString());
             string eraServers = Util.getFromReg("ERA Servers", "|");
             string[] cntESets = eraServers.Split('|');
-            // The leading '|' produces one empty entry, e.g. "|a|b" splits into "", "a" and "b",
-            // so the count is 3 - 1 = 2 servers.
-            int ulcnt = cntESets.Count() - 1;   // Because there will always be one crossing the split because the string always starts with '|'!
+            // The list has empty ends, e.g. "|a|b|" splits into "", "a", "b" and "", so the
+            // empty entries are not counted: 2 servers.
+            int ulcnt = cntESets.Count(s => s != "");
             Util.setToReg("Total ERA servers", ulcnt.ToString());
             estat.Server_count  = ulcnt;
             Util.Dbg("Estats Server count: " + ulcnt.ToString());
