@@ -148,7 +148,7 @@ namespace EPPgui
         private string showInactive = " AND esetEndpoint.active = 'TRUE'";
         private ToolStripMenuItem inflateToolStripMenuItem;
         private ToolStripMenuItem deflateToolStripMenuItem;
-        private static string EPPreg = "SOFTWARE\\ESET\\ESET PSA Plug-in";
+        private static string EPPreg = "SOFTWARE\\SOLVEREN\\SOLVEREN PSA Plug-in";
         private BackgroundWorker DBaccessBGW;
         private static bool switchedTab = false;
         private SplitContainer splitContainer5;
@@ -632,6 +632,7 @@ namespace EPPgui
                     string anItem = item.Split(new Char[] {'.'}).First() + "." + item.Split(new Char[] { '.' }).Last();
                     restString += String.Format("  {0}\n", cleanSigName(anItem));
                 }
+                sourceKey.Close();
             }
 
             if (restString == "")
@@ -1036,7 +1037,7 @@ namespace EPPgui
             start.WorkingDirectory = Environment.CurrentDirectory;
             // The executable name uses the lower-cased PSA, for example EPPconnectwise.exe.
             // stopPSAModule matches process names with the same casing.
-            start.FileName = Util.getFromReg("InstallDir", "") + "\\EPP" + PSA + ".exe";
+            start.FileName = Path.Combine(Util.getFromReg("InstallDir", ""), "EPP" + PSA + ".exe");
             start.Arguments = "/TestConnection";
             Process.Start(start);
 
@@ -1105,7 +1106,7 @@ namespace EPPgui
             var version = ((incomingVersion == "6.3+") || (incomingVersion == "6.4") ? "6.3":incomingVersion);
             
             start.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in" + "\\ESET" + version;
-            start.FileName = start.WorkingDirectory + "\\EPPeset"+version+".exe";
+            start.FileName = start.WorkingDirectory.Replace('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + "EPPeset"+version+".exe";
             start.Arguments = "/TestConnection";
             try
             { 
