@@ -40,6 +40,9 @@ namespace EPP.Tests
         static void Setup()
         {
             EPPFixture.Drain("KRN"); EPPFixture.Drain("GUI");
+            // the stand-ins' data as scripts/install.sh sets it (other tests point them at temporary copies)
+            Util.setToReg("EraApiWrapper DataDir", Path.Combine(Repo, "stubs/EraApiWrapper/data"));
+            Util.setToReg("Autotask DataFile", "/ESET/ESET PSA Plug-in/autotask.xml");
             // as the service has them once started (InitializationTick)
             Krn.GetField("PSA", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, "autotask");
             foreach (string next in new[] { "ESETnext", "PSAnext" })

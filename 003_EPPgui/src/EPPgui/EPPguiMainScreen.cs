@@ -1020,7 +1020,7 @@ namespace EPPgui
             }
         }
 
-        private bool PSATestConnection()
+        internal static bool PSATestConnection()
         {
             string PSA = Util.getFromReg("PSA", "").ToLower();
             string sigValue = Util.getFromReg("xCreds", "");
