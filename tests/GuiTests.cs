@@ -476,7 +476,7 @@ namespace EPP.Tests
                                  "EPPeset Ran", "AutotaskAccountsLastRequestDate", "__Endpoints.sql", "CONSENTGUI", "AutoSubmitGUI", "EPPesetArgGUI",
                                  "ERAS5.3 used", "ERAS6.3 used", "dbgGUI", "HeartbeatGUI", "Last GUI Update", "ESTAT Installation Key" };
             List<string> before = Util.getValueNames();
-            List<string> added = skipped.Concat(new[] { "GUI kept" }).Except(before).ToList();
+            List<string> added = skipped.Skip(4).Concat(new[] { "GUI kept" }).Except(before).ToList();   // the first four are the fixture's
             foreach (string k in added) Util.setToReg(k, "x");
             try
             {

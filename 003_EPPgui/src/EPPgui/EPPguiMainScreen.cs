@@ -358,7 +358,9 @@ namespace EPPgui
         void Autotask_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the main form ends the whole application, including any other open windows.
-            Application.Exit();
+            // Mono raises FormClosing again from Application.Exit, so the call is made only once.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private void toolsToolStripMenuItem_Click(object sender, EventArgs e)
