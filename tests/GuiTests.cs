@@ -43,21 +43,31 @@ namespace EPP.Tests
         static bool Pump(Func<bool> done, int ms = 20000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done()) { if (DateTime.Now > end) return false; Application.DoEvents(); Thread.Sleep(20); }
+            while (!done())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                SynchronizationContext.SetSynchronizationContext(loop);
+                loop.Run(); Thread.Sleep(20);
+            }
             return true;
         }
 
-        // every window on one STA thread with a WinForms context (Mono marshals every such context through the first
-        // thread that made one), so the window's awaits come back to it while a test pumps
+        // every window on one STA thread whose awaits come back through this loop, run while a test pumps (Mono's own
+        // WinForms context marshals through whichever thread made the first one, which may be another test's)
+        sealed class Loop : SynchronizationContext
+        {
+            readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+            public override SynchronizationContext CreateCopy() => this;
+            public void Run() { while (posted.TryDequeue(out Action a)) a(); }
+        }
+        static readonly Loop loop = new Loop();
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Thread gui = StartGui();
         static Thread StartGui()
         {
-            var t = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                foreach (Action a in work.GetConsumingEnumerable()) a();
-            }) { IsBackground = true };
+            var t = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA); t.Start();
             return t;
         }
@@ -67,8 +77,8 @@ namespace EPP.Tests
             var done = new ManualResetEventSlim();
             work.Add(() =>
             {
-                try { body(); } catch (Exception e) { err = ExceptionDispatchInfo.Capture(e); }
-                finally { answering.ForEach(t => t.Dispose()); answering.Clear(); done.Set(); }
+                try { SynchronizationContext.SetSynchronizationContext(loop); body(); } catch (Exception e) { err = ExceptionDispatchInfo.Capture(e); }
+                finally { answering.ForEach(t => t.Dispose()); answering.Clear(); undo.ForEach(u => u()); undo.Clear(); done.Set(); }
             });
             Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "the window hangs");
             err?.Throw();
@@ -76,6 +86,7 @@ namespace EPP.Tests
         static void WithWindow(Action<EPPguiMainScreen> body) => OnGui(() =>
         {
             var w = new EPPguiMainScreen();
+            SynchronizationContext.SetSynchronizationContext(loop);
             w.Show(); Pump(() => false, 300);
             try { body(w); } finally { w.Dispose(); }
         });
@@ -155,17 +166,24 @@ namespace EPP.Tests
             foreach (string q in new[] { "GUI", "KRN" }) EPPFixture.Drain(q);
         }
 
-        // the helpers where the window starts them: ESET6.3 under the install folder it names, the PSA helper in InstallDir
+        // the helpers where the window starts them: ESET6.3 under the install folder it names, the PSA helper in InstallDir;
+        // the install's own settings come back when the window's work is done
+        static readonly List<Action> undo = new List<Action>();
         static void InstallHelpers()
         {
+            string[] keys = { "InstallDir", "EraApiWrapper DataDir", "Autotask DataFile" };
+            string[] saved = keys.Select(k => Util.getFromReg(k)).ToArray();
             string eset = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "/ESET/ESET PSA Plug-in/ESET6.3";
             Directory.CreateDirectory(eset);
-            foreach (string f in Directory.GetFiles(Bin).Where(f => f.EndsWith(".dll") || f.EndsWith(".so") || Path.GetFileName(f).StartsWith("EPPeset6.3.exe")))
-                File.Copy(f, Path.Combine(eset, Path.GetFileName(f)), true);
+            foreach (string f in new[] { "EPPeset6.3.exe", "EPPeset6.3.exe.config", "EPPutilCore.dll", "EraApiWrapper.dll", "System.Data.SQLite.dll", "libe_sqlite3.so" })
+                File.Copy(Path.Combine(Bin, f), Path.Combine(eset, f), true);
+            string data = Path.Combine(Path.GetTempPath(), "gui-autotask.xml");   // the Autotask stand-in may write its file
+            File.Copy(Path.GetFullPath(Path.Combine(Bin, "../../../stubs/Autotask/data/autotask.xml")), data, true);
             Util.setToReg("InstallDir", Bin);
             Util.setToReg("EraApiWrapper DataDir", Path.GetFullPath(Path.Combine(Bin, "../../../stubs/EraApiWrapper/data")));
-            Util.setToReg("Autotask DataFile", Path.GetFullPath(Path.Combine(Bin, "../../../stubs/Autotask/data/autotask.xml")));
+            Util.setToReg("Autotask DataFile", data);
             foreach (string q in new[] { "EPPESET", "ESETCONNECTION", "EPPAUTOTASK", "GUICONNECTION" }) EPPFixture.Drain(q);
+            undo.Add(() => { for (int i = 0; i < keys.Length; i++) Util.setToReg(keys[i], saved[i]); });
         }
 
         [Fact]
