@@ -17,6 +17,8 @@ namespace EPPutilCore
 	{
         private static String EPPreg = @"SOFTWARE\SOLVEREN\SOLVEREN PSA Plug-in";
         private static RegistryKey regRoot;
+        // Registry calls come from several threads (timers, background workers): one at a time.
+        private static readonly object regLock = new object();
         private static int dbgCatchCount = 0;
 
         private enum exitCode
@@ -162,8 +164,22 @@ namespace EPPutilCore
 			}
 		}
 	
+		// Mono rewrites a key's values file in place, so a key opened by one process while another
+		// writes can show no values: the root key always holds some, and is opened again until it does.
+		private static RegistryKey reopenWhileEmpty(RegistryKey key, bool create)
+		{
+			for (int i = 0; key != null && key.ValueCount == 0 && i < 50; i++)
+			{
+				key.Close();
+				Thread.Sleep(10);
+				key = create ? Registry.LocalMachine.CreateSubKey(EPPreg) : Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadWriteSubTree);
+			}
+			return key;
+		}
+
 		public static void setToReg(String regName, String newVal)
 		{
+			lock (regLock) {
 			RegistryKey regRoot = null;
 			try
 			{
@@ -177,6 +193,7 @@ namespace EPPutilCore
 			{
 				regRoot?.Close();
 				regRoot = Registry.LocalMachine.CreateSubKey(EPPreg);
+				regRoot = reopenWhileEmpty(regRoot, true);
 				regRoot.SetValue(regName, newVal);
 				regRoot.Close();
 				if (regName == "EPPversion")
@@ -188,15 +205,18 @@ namespace EPPutilCore
 			{
 				Environment.Exit((int)exitCode.ERR_CANNOT_UPDATE_REG_KEY);
 			}
+			}
 		}
 
 		public static String getFromReg(String regName, String defaultVal = "")
 		{
+			lock (regLock) {
 			String val = "";
 			RegistryKey regRoot = null;
 			try
 			{
 				regRoot = Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadWriteSubTree);
+				regRoot = reopenWhileEmpty(regRoot, false);
 			}
 			catch
 			{
@@ -225,14 +245,17 @@ namespace EPPutilCore
 				}
 			}
 			return val;
+			}
 		}
 
 		public static void deleteFromReg(String regName)
 		{
+			lock (regLock) {
 			RegistryKey regRoot = null;
 			try
 			{
 				regRoot = Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadWriteSubTree);
+				regRoot = reopenWhileEmpty(regRoot, false);
 			}
 			catch
 			{
@@ -241,14 +264,17 @@ namespace EPPutilCore
 			}
             regRoot.DeleteValue(regName, false);
             regRoot.Close();
+			}
 		}
 
 		public static List<string> getValueNames()
 		{
+			lock (regLock) {
             RegistryKey regRoot = Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadSubTree);
 			List<string> names = (regRoot.GetValueNames()).ToList();
 			regRoot.Close();
 			return names;
+			}
 		}
 
 		public static String params2Values(params Object[] VALUES)
@@ -272,6 +298,7 @@ namespace EPPutilCore
 
 		public static void sendSig(string sig, string procTo, int priority = 100, string value = "", bool noLog = false)
 		{
+			lock (regLock) {
 			sig    = sig.ToUpper();
 			procTo = procTo.ToUpper();
 
@@ -285,10 +312,12 @@ namespace EPPutilCore
 				Util.Dbg(String.Format("SIG:sending {0} to {1}, pri = {2}, value = {3} keyname = {4}", sig, procTo, priority, value, keyName));
 				Util.Dbg(String.Format("SENT:{0} ==> {1}", sig, procTo));
 			}
+			}
 		}
 
 		public static String getSig(string queueName, ref String value, bool noLog = false)
 		{
+			lock (regLock) {
 			String sig = "EMPTYQUEUE";
 			value = "";
 			String keyPath = String.Format(@"{0}\TO DO\{1}\", EPPreg, queueName);
@@ -319,6 +348,7 @@ namespace EPPutilCore
 				Util.Dbg(String.Format("RCV:{0} <== {1}", sig, queueName));
 			}
 			return sig;
+			}
 		}
 
 		public static void cleanInbox(string procTo, int maxLen)
