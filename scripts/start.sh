@@ -15,7 +15,7 @@ echo $! > "$RUN/estats.pid"
 (cd "$INST" && mono-service -l:$RUN/EPPkrn.pid -d:. -m:EPPkrn EPPkrn.exe)
 if [ -z "$DISPLAY" ]; then
     export DISPLAY=${XVFB_DISPLAY:-:99}
-    Xvfb $DISPLAY -screen 0 1280x1024x24 > "$RUN/xvfb.log" 2>&1 &
+    Xvfb $DISPLAY -screen 0 2560x1440x24 > "$RUN/xvfb.log" 2>&1 &
     echo $! > "$RUN/xvfb.pid"
     sleep 1
 fi

@@ -204,6 +204,7 @@ namespace EPP.Tests
                 Assert.Contains("a red line", log);
                 Assert.DoesNotContain("RED.", log);
                 Assert.Contains("Should take care of signal ODDITY", log);
+                Assert.Equal("Endpoints", Get<TabControl>(w, "tabControlMain").TabPages[0].Text);   // logging leaves the tabs in their order
                 Assert.Equal("working", Get<ToolStripStatusLabel>(w, "EppMainStatus").Text);
                 Assert.Equal("ESET Sync in progress (" + Util.dhms("42") + ")", Get<ToolStripStatusLabel>(w, "tsSecondsToSyncESET").Text);
                 Assert.Equal("Task in progress:\n  Downloading ESET info\nUpcoming Tasks:\n  100.Download ESET info\n", Get<RichTextBox>(w, "tbKrnQueue").Text);

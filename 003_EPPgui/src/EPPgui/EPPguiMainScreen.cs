@@ -706,7 +706,8 @@ namespace EPPgui
                 leaderString = "";
             }
 
-            tabPageRefreshLog.BringToFront();
+            // The log tab page itself is not brought to front: a hidden page shows nothing anyway, and
+            // under Mono TabPage.BringToFront moves the page to the first tab and breaks tab selection.
             tbRefreshLog.BringToFront();
             // The selection color must be set before AppendText so the new line takes it. It is
             // reset to white afterwards so later text does not inherit it.
