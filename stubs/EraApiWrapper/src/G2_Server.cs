@@ -59,9 +59,10 @@ namespace EraApiWrapper
 
     public static class DynamicGroup
     {
+      // static and dynamic groups list their members alike
       public static DataTable getClientsInGroup(string id)
       {
-        return EraData.Table(server, "member", "group", id, "client_id=client");
+        return Group.getClientsInGroup(id);
       }
     }
   }
