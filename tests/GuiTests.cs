@@ -406,6 +406,35 @@ namespace EPP.Tests
         }
 
         [Fact]
+        public void MenuDialogsAreDisposedWhenTheyClose_SoTheFinalizerLeavesTheWindowRunning()
+        {
+            Seed();
+            var sent = new HashSet<Form>();
+            int boxes = 0;
+            WithWindow(w =>
+            {
+                // the top dialog each tick: a message box is answered, Options opens its download filter and Feedback
+                // sends an empty message (a box it owns) once, then each closes
+                var seen = Answer(d =>
+                {
+                    if (d != Application.OpenForms.Cast<Form>().Last(f => f.Modal)) return;
+                    if (d.GetType().Name == "MessageBoxForm") { boxes++; d.DialogResult = DialogResult.OK; }
+                    else if (sent.Add(d) && !(d is HelpAbout) && !(d is DownloadFilter))
+                        d.BeginInvoke((Action)(() => Click(d, d is ToolsOptions ? "downloadFilterButton_Click" : "sendButton_Click")));
+                    else d.Close();
+                });
+                foreach (string menu in new[] { "toolsOptions_Click", "helpAbout_Click", "helpFeedback_Click" }) Click(w, menu);
+                Assert.Equal(new[] { "Options", "DownloadFilter", "About", "Feedback" }, seen.Distinct());
+                Assert.NotEqual(0, boxes);
+                Assert.All(sent, d => Assert.True(d.IsDisposed));
+                // what the collector finalizes now must not lay out a dialog whose fonts it has already finalized
+                sent.Clear();
+                GC.Collect(); GC.WaitForPendingFinalizers();
+                Pump(() => false, 300);
+            });
+        }
+
+        [Fact]
         public void DownloadFilterShowsHidesInvertsAndShowsAll()
         {
             Seed();

@@ -321,7 +321,7 @@ namespace EPPgui
 
         void toolsOptions_Click(object sender, EventArgs e)
         {
-            new ToolsOptions().ShowDialog();
+            using (var dialog = new ToolsOptions()) dialog.ShowDialog();
 
             if (Util.getFromReg("READONLY", "TRUE") != "FALSE")
             {
@@ -337,7 +337,7 @@ namespace EPPgui
 
         void helpAbout_Click(object sender, EventArgs e)
         {
-            new HelpAbout().ShowDialog();
+            using (var dialog = new HelpAbout()) dialog.ShowDialog();
         }
 
         void fileExit_Click(object sender, EventArgs e)
@@ -489,7 +489,7 @@ namespace EPPgui
 
         void helpFeedback_Click(object sender, EventArgs e)
         {
-            new HelpFeedback().ShowDialog();
+            using (var dialog = new HelpFeedback()) dialog.ShowDialog();
         }
 
         private void Feedback_Click(object sender, EventArgs e)

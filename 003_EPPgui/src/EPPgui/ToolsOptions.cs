@@ -72,7 +72,7 @@ namespace EPPgui
         private void addServerButton_Click(object sender, EventArgs e)
         {
             // ERAServerForm adds the new name to the list and to "ERA Servers" itself.
-            new ERAServerForm("Add", serversListView.Items, Util.getFromReg("ERA Servers", "|")).ShowDialog();
+            using (var dialog = new ERAServerForm("Add", serversListView.Items, Util.getFromReg("ERA Servers", "|"))) dialog.ShowDialog();
         }
 
         private void editServerButton_Click(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace EPPgui
             if (serversListView.SelectedItems.Count == 0)
                 return;
             // In edit mode the operation string is the server name itself.
-            new ERAServerForm(serversListView.SelectedItems[0].Text, serversListView.Items, Util.getFromReg("ERA Servers", "|")).ShowDialog();
+            using (var dialog = new ERAServerForm(serversListView.SelectedItems[0].Text, serversListView.Items, Util.getFromReg("ERA Servers", "|"))) dialog.ShowDialog();
         }
 
         private void removeServerButton_Click(object sender, EventArgs e)
@@ -153,7 +153,7 @@ namespace EPPgui
 
         private void downloadFilterButton_Click(object sender, EventArgs e)
         {
-            new DownloadFilter().ShowDialog();
+            using (var dialog = new DownloadFilter()) dialog.ShowDialog();
         }
 
         private void closeButton_Click(object sender, EventArgs e)
