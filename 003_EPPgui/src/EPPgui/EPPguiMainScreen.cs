@@ -1109,7 +1109,7 @@ namespace EPPgui
             var version = ((incomingVersion == "6.3+") || (incomingVersion == "6.4") ? "6.3":incomingVersion);
             
             start.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in" + "\\ESET" + version;
-            start.FileName = start.WorkingDirectory.Replace('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + "EPPeset"+version+".exe";
+            start.FileName = (start.WorkingDirectory + "\\EPPeset"+version+".exe").Replace('\\', Path.DirectorySeparatorChar);
             start.Arguments = "/TestConnection";
             try
             { 

@@ -117,7 +117,7 @@ namespace EPPgui
             string tempVersion = erasVersion == "6.3+" || erasVersion == "6.4" ? "6.3" : erasVersion;
             startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) +
                                              "\\ESET\\ESET PSA Plug-in\\ESET" + tempVersion;
-            startInfo.FileName = startInfo.WorkingDirectory.Replace('\\', System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + "EPPeset" + tempVersion + ".exe";
+            startInfo.FileName = (startInfo.WorkingDirectory + "\\EPPeset" + tempVersion + ".exe").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             startInfo.Arguments = "/TestConnection";
             string sigValue = "";
             string sig = "EMPTYQUEUE";
