@@ -73,6 +73,22 @@ namespace EPP.Tests
         }
 
         [Fact]
+        public void LoggingGoesOnWhenTheProcessLogCannotBeOpened()
+        {
+            string log = string.Format("{0}/SOLVEREN/SOLVEREN PSA Plug-in/logs/{1}/v{2}({3})/{4}.log", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                                       DateTime.Now.ToString("yyyyMMdd"), Util.getFromReg("EPPversion"), Util.getFromReg("PSA"), Util.myFileName().Replace(":", "_"));
+            string kept = log + ".kept";
+            if (File.Exists(log)) File.Move(log, kept);
+            Directory.CreateDirectory(log);   // a folder where the log file goes: it cannot be opened for writing
+            try { Assert.True(System.Threading.Tasks.Task.Run(() => Util.Dbg("log unwritable")).Wait(30000), "logging hangs"); }
+            finally
+            {
+                Directory.Delete(log);
+                if (File.Exists(kept)) File.Move(kept, log);
+            }
+        }
+
+        [Fact]
         public void TextRules()
         {
             Assert.Equal("('O''Neil','3','')", Util.params2Values("O'Neil", 3, null));

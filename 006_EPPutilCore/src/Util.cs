@@ -116,12 +116,12 @@ namespace EPPutilCore
 		}
 		private static void forceWrite(String @file, String logFileName, String msg2)
 		{
+			int MAX_ATTEMPTS = 10;
 			Boolean done = false;
-			while (!done) try
+			for (int attempt = 0; !done && attempt < MAX_ATTEMPTS; attempt++) try
 				{
-					TextWriter tw = new StreamWriter(logFileName, true);
-					tw.WriteLine(msg2);
-					tw.Close();
+					using (TextWriter tw = new StreamWriter(logFileName, true))
+						tw.WriteLine(msg2);
 					done = true;
 				}
 				catch
@@ -262,8 +262,8 @@ namespace EPPutilCore
 				Util.Dbg(@"Could not locate reg key HKLM\" + EPPreg);
 				initReg();
 			}
-            regRoot.DeleteValue(regName, false);
-            regRoot.Close();
+            regRoot?.DeleteValue(regName, false);
+            regRoot?.Close();
 			}
 		}
 
@@ -271,8 +271,8 @@ namespace EPPutilCore
 		{
 			lock (regLock) {
             RegistryKey regRoot = Registry.LocalMachine.OpenSubKey(EPPreg, RegistryKeyPermissionCheck.ReadSubTree);
-			List<string> names = (regRoot.GetValueNames()).ToList();
-			regRoot.Close();
+			List<string> names = regRoot == null ? new List<string>() : (regRoot.GetValueNames()).ToList();
+			regRoot?.Close();
 			return names;
 			}
 		}
@@ -335,12 +335,15 @@ namespace EPPutilCore
 						value = inbox.GetValue(keyName).ToString();
 						inbox.DeleteValue(keyName);                                                   // delete it
 					}
-					inbox.Close();
 				}
 			}
 			catch (Exception ex)
 			{
 				Util.Dbg(String.Format("SIG:getSig exception in getSig {0}",ex.Message));
+			}
+			finally
+			{
+				inbox?.Close();
 			}
 			if (!sig.Equals("EMPTYQUEUE") && !sig.Contains("COUNTDOWN") && !sig.Contains("SYNCINPROGRESS") && (!noLog))
 			{	
@@ -463,7 +466,7 @@ namespace EPPutilCore
 				catch
 				{
 					Dbg("Failed to connect to DBFile:" + dbFullPath);
-					Environment.Exit((int)exitCode.ERR_CANNOT_UPDATE_REG_KEY);
+					Environment.Exit((int)exitCode.ERR_CANNOT_OPEN_DB);
 				}
 				createSOLVERENTables();
 				createPSATables();
@@ -690,8 +693,8 @@ namespace EPPutilCore
 			SQLiteCommand command = new SQLiteCommand(sql, Util.dbOpen());
 			command.addParams(sParams);
 			Util.dbgSql(sql,sParams);
-			command.ExecuteNonQuery();
-			command.Connection.Close();
+			try { command.ExecuteNonQuery(); }
+			finally { command.Connection.Close(); }
 		}
 
 		private static void dbgSql(string sql, string[] sParams)
@@ -719,8 +722,8 @@ namespace EPPutilCore
 		{
 			SQLiteConnection db = Util.dbOpen();
 			dbgSql(isql, sParams);
-			Util.runSQLInsertOrUpdate(db, isql, usql, sParams);
-			db.Close();
+			try { Util.runSQLInsertOrUpdate(db, isql, usql, sParams); }
+			finally { db.Close(); }
 		}
 
 		public static void runSQLInsertOrUpdate(SQLiteConnection connection, string isql, string usql, params string[] sParams)
