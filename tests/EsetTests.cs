@@ -156,6 +156,7 @@ namespace EPP.Tests
             Assert.Contains(Queue("GUI"), l => l.EndsWith("V6Connect, result = AuthenticationFailed"));
             Assert.Equal("CONNECTIONFAILED", TestConnection("6.3", Era6, "2222", "6.3", "Era6Secret"));
             Assert.Contains(Queue("GUI"), l => l.EndsWith("V6Connect, result = ConnectFailed"));
+            Assert.Equal("CONNECTIONFAILED", TestConnection("6.3", Era6, "", "6.3", "Era6Secret"));
             Assert.Equal("CONNECTIONFAILED", TestConnection("5.3", Era5, "2222", "5.3", "wrong"));
 
             // a refresh with a wrong password keeps the endpoints, inactive

@@ -267,11 +267,13 @@ namespace EPPeset
               catch(Exception e)
               {
                 EPPutilCore.Util.Dbg(string.Format("Inventory groups failed {0}",e));
+                G2_Server.Disconnect();
               }
             }
             else
             {
               EPPutilCore.Util.logToGUI("RED.Connection is not alive !!!!!!");
+              G2_Server.Disconnect();
             }
           }
           else
@@ -633,8 +635,10 @@ namespace EPPeset
       bool UseDomain = domainCreds == "True";
       G2_Server.Connection connectResult;
 
-      // Connect to the target
-      ushort numPort = ushort.Parse(port);
+      // Connect to the target; a port that is missing, not numeric or above 65535 is a failed connection
+      ushort numPort;
+      if (!ushort.TryParse(port, out numPort))
+        return false;
 
       connectResult = G2_Server.Connect(FQDN, numPort, Username, Password, UseDomain);
       EPPutilCore.Util.logToGUI(string.Format("V6Connect, result = {0}",connectResult));
