@@ -157,6 +157,55 @@ namespace EPP.Tests
         }
 
         [Fact]
+        public void ServiceStartsItsTimersAndQueueLoopWithBothSyncsDisabled()
+        {
+            Setup();
+            Util.setToReg("FreshInstall", "FALSE");
+            Util.setToReg("SyncIntervalSOLVEREN", "0");
+            Util.setToReg("SyncIntervalPSA", "0");
+            FieldInfo started = Krn.GetField("EStatStarted", BindingFlags.Static | BindingFlags.NonPublic);
+            object wasStarted = started.GetValue(null);
+            started.SetValue(null, true);   // the first EStats report is the first-run test's
+            Exception failed = null;
+            var service = new global::EPPkrn.EPPkrn();
+            // the start handler, as the initialization timer calls it: it ends in the queue loop
+            var start = new System.Threading.Thread(() =>
+            {
+                try { Krn.GetMethod("InitializationTick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { null, null }); }
+                catch (Exception e) { failed = e; }
+            }) { IsBackground = true };
+            start.Start();
+            try
+            {
+                Util.sendSig("NOSUCHSIGNAL", "KRN");
+                var gui = new List<string>();
+                for (int i = 0; i < 100 && failed == null && !gui.Any(m => m.Contains("Unknown signal: NOSUCHSIGNAL")); i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    gui.AddRange(Gui());
+                }
+                Assert.Null(failed);
+                Assert.Contains(gui, m => m.Contains("Unknown signal: NOSUCHSIGNAL"));
+                System.Threading.Thread.Sleep(1500);
+                gui.AddRange(Gui());
+                Assert.Contains(gui, m => m.StartsWith("ESETSYNCDISABLED"));
+                Assert.Contains(gui, m => m.StartsWith("PSASYNCDISABLED"));
+            }
+            finally
+            {
+                start.Abort(); start.Join(5000);
+                foreach (string t in new[] { "GUItimer", "ESETtimer", "PSAtimer", "ESTATStimer" })
+                    ((System.Timers.Timer)Krn.GetField(t, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Stop();
+                started.SetValue(null, wasStarted);
+                Util.setToReg("SyncIntervalSOLVEREN", "120");
+                Util.setToReg("SyncIntervalPSA", "120");
+                Handle("USERUPDATEDESETSYNCINTERVAL");
+                Handle("USERUPDATEDPSASYNCINTERVAL");
+                EPPFixture.Drain("GUI");
+            }
+        }
+
+        [Fact]
         public void IntervalSignalsApplyTheIntervalOrDisableAndTheTimersQueueTheirSyncs()
         {
             Setup();

@@ -330,10 +330,9 @@ namespace EPPkrn
             int interval = Int32.Parse(Util.getFromReg("SyncIntervalSOLVEREN", "120"));
             
             ESETtimer.Elapsed += ESETtick;
-            // The stored interval must be positive here, because Timer.Interval rejects zero or
-            // negative values; the tick and Update methods are where a value of 0 or less is
-            // treated as disabled.
-            ESETtimer.Interval = interval * minute;
+            // Timer.Interval rejects zero or negative values: 0 or less leaves the default
+            // interval and means disabled, as in the tick and Update methods.
+            if (interval > 0) ESETtimer.Interval = interval * minute; else ESETdisabled = true;
             // This is only for the GUI countdown; the timer itself does not expose its next fire
             // time.
             ESETnext = DateTime.Now.AddMinutes(interval);
@@ -344,7 +343,7 @@ namespace EPPkrn
             // At this point, the PSA has not been synced, so the count persisted in the registry / Sqlite will show zero until the first sync occurs
             int interval2 = Int32.Parse(Util.getFromReg("SyncIntervalPSA", "120"));
             PSAtimer.Elapsed += PSAtick;
-            PSAtimer.Interval = interval2 * minute;
+            if (interval2 > 0) PSAtimer.Interval = interval2 * minute; else PSAdisabled = true;
             PSAnext = DateTime.Now.AddMinutes(interval2);
             Util.Dbg($"PSAnext = {PSAnext}");
             PSAtimer.Start();
@@ -549,8 +548,10 @@ namespace EPPkrn
             string version = Util.getFromReg($"{fqdn} Version");
             Util.logToGUI("Will refresh FROM SOLVEREN Server at FQDN: [" + fqdn + "], version: " + version);
             Util.setToReg("EPPesetArg2", fqdn);
-            CallProcess($"ESET{version}");
-            Util.logToGUI($"GREEN.SOLVEREN server {fqdn} has synced");
+            if (CallProcess($"ESET{version}"))
+                Util.logToGUI($"GREEN.SOLVEREN server {fqdn} has synced");
+            else
+                Util.logToGUI($"RED.SOLVEREN server {fqdn} sync FAILED");
             ESETtimer.Start();
             ESETinProgress = false;
         }
@@ -770,7 +771,7 @@ namespace EPPkrn
             
             startInfo.Arguments = arg;
             Util.logToGUI($"STATUS.process: {s}, args: {arg}, WD: {startInfo.WorkingDirectory}, filename: {startInfo.FileName}");
-            Process proc = new Process();
+            using Process proc = new Process();
             proc.StartInfo = startInfo;
             proc.Start();
 
