@@ -73,10 +73,13 @@ namespace EPP.Tests
             File.Copy(Path.Combine(Repo, "stubs/Autotask/data/autotask.xml"), data, true);
             Util.setToReg("Autotask DataFile", data);
             string installDir = Util.getFromReg("InstallDir", "");
-            Util.setToReg("InstallDir", Path.Combine(Repo, "001_SelreNexWebReference/bin/Debug"));
             Util.setToReg("xCreds", "");
-            foreach (var (password, result) in new[] { ("Wrong", "Connection failed"), ("Secret123", "Connection OK") })
+            string helperDir = Path.Combine(Repo, "001_SelreNexWebReference/bin/Debug");
+            // the last with no helper where InstallDir points
+            foreach (var (password, result, dir) in new[] { ("Wrong", "Connection failed", helperDir), ("Secret123", "Connection OK", helperDir),
+                                                            ("Secret123", "Connection failed", Path.Combine(Repo, "no-such-folder")) })
             {
+                Util.setToReg("InstallDir", dir);
                 EPPFixture.Drain("EPPAUTOTASK"); EPPFixture.Drain("GUICONNECTION");
                 using (var f = new ToolsOptions())
                 {

@@ -287,6 +287,8 @@ namespace EPP.Tests
                 Assert.Equal("S2", Cell("SELECT psaServiceID FROM esetProduct WHERE name='ESET File Security'"));
                 Click(w, "servicesMapUnmap");
                 Assert.Equal("", Cell("SELECT psaServiceID FROM esetProduct WHERE name='ESET File Security'"));
+                Call(w, "servicesMapPSAclick", psa, new DataGridViewCellEventArgs(0, -1));   // a header click maps nothing
+                Assert.Equal("", Cell("SELECT psaServiceID FROM esetProduct WHERE name='ESET File Security'"));
 
                 // with no ESET row clicked, Map takes the first (sorted) row and Unmap does nothing
                 eset = Get<DataGridView>(w, "ESETstaticGroupsGridView"); psa = Get<DataGridView>(w, "PSAcontractsGridView");
@@ -300,6 +302,17 @@ namespace EPP.Tests
                 Assert.Equal("C2", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
                 Call(w, "contractMapESETclick", eset, new DataGridViewCellEventArgs(0, Row(eset, "ESET Group", "Acme")));
                 Click(w, "contractsMapUnmap");
+                Assert.Equal("", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
+
+                // an ESET row clicked while the PSA table still loads is the one mapped
+                object esetTable = eset.DataSource, psaTable = psa.DataSource;
+                Click(w, "contractsMapRefresh");
+                Assert.True(Pump(() => eset.DataSource != esetTable));
+                Assert.Same(psaTable, psa.DataSource);
+                Call(w, "contractMapESETclick", eset, new DataGridViewCellEventArgs(0, Row(eset, "ESET Group", "Globex")));
+                Assert.True(Pump(() => psa.DataSource != psaTable));
+                Call(w, "contractMapsPSAclick", psa, new DataGridViewCellEventArgs(0, Row(psa, "Agreement ID", "C2")));
+                Assert.Equal("C2", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-globex'"));
                 Assert.Equal("", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
             });
         }
@@ -457,6 +470,9 @@ namespace EPP.Tests
                 Assert.Equal("Customer=TRUE,Lead=TRUE,Vendor=FALSE", Shown());
                 Pick("Customer", "Vendor"); Click(d, "DFInvertSelection_Click");
                 Assert.Equal("Customer=FALSE,Lead=TRUE,Vendor=TRUE", Shown());
+                grid.ClearSelection(); grid.Rows[Row(grid, "Name", "Lead")].Cells["Show"].Selected = true;
+                Click(d, "DFInvertSelection_Click");
+                Assert.Equal("Customer=FALSE,Lead=FALSE,Vendor=TRUE", Shown());
                 Click(d, "DFShowAll_Click");
                 Assert.Equal("Customer=TRUE,Lead=TRUE,Vendor=TRUE", Shown());
                 d.Dispose();
@@ -522,7 +538,7 @@ namespace EPP.Tests
             Seed();
             string[] skipped = { "PSA", "DB path", "EPPversion", "DB created", "SyncESET", "SyncPSA", " Version", "Total ERA servers", "Total Seat Count",
                                  "EPPeset Ran", "AutotaskAccountsLastRequestDate", "__Endpoints.sql", "CONSENTGUI", "AutoSubmitGUI", "EPPesetArgGUI",
-                                 "ERAS5.3 used", "ERAS6.3 used", "dbgGUI", "HeartbeatGUI", "Last GUI Update", "ESTAT Installation Key" };
+                                 "ERAS5.3 used", "ERAS6.3 used", "dbgGUI", "HeartbeatGUI", "Last GUI Update", "ESTAT Installation Key", "InstallDir" };
             List<string> before = Util.getValueNames();
             List<string> added = skipped.Skip(4).Concat(new[] { "GUI kept" }).Except(before).ToList();   // the first four are the fixture's
             foreach (string k in added) Util.setToReg(k, "x");

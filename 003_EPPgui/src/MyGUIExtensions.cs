@@ -61,7 +61,7 @@ public static class MyGUIExtensions {
                     case "Contract": t = "Agreement"; break; 
                     case "Contract Name": t = "Agreement"; break;
                     case "Contract ID": t = "Agreement ID"; break;
-                    case "Double click the Account/Contract you want to map": t = "Double click the Account/Agreeement you want to map"; break;
+                    case "Double click the Account/Contract you want to map": t = "Double click the Account/Agreement you want to map"; break;
                     case "PSA Accounts": t = "Tigerpaw Accounts"; break;
                     case "&Unmap Account/Contract":  t = "&Unmap Account/Agreement"; break;
                     default: break;

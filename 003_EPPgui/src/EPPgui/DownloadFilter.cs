@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -88,11 +89,11 @@ namespace EPPgui
         private void DFInvertSelection_Click(object sender, EventArgs e)
         {
             DataGridViewSelectedCellCollection x = DFdataGridView.SelectedCells;
+            HashSet<int> inverted = new HashSet<int>();
             foreach (DataGridViewCell c in x)
             {
-                // Skipping column 1 keeps a row from flipping twice when both its cells are
-                // selected.
-                if (c.ColumnIndex == 1) continue;
+                // A row flips once, whichever of its cells are selected.
+                if (!inverted.Add(c.RowIndex)) continue;
                 string show = DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value.ToString();
                 // Any value other than exactly "TRUE" counts as hidden and becomes "TRUE".
                 DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value = (show == "TRUE") ? "FALSE" : "TRUE";

@@ -425,7 +425,7 @@ namespace EPPgui
                     // OpenSubKey returns null when the key is absent. The resulting exception,
                     // like a missing InstallDir or a failed start, lands in the catch below.
                     RegistryKey localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey, RegistryKeyPermissionCheck.ReadSubTree);
-                    var tmpstr = localKey.GetValue("InstallDir").ToString() + "Console.exe";
+                    var tmpstr = localKey.GetValue("InstallDir").ToString() + "\\Console.exe";
                     showProgress(String.Format("Opening ESET Remote Administator Console at {0}",tmpstr));
                     System.Diagnostics.Process.Start(tmpstr);
                 }
@@ -847,6 +847,8 @@ namespace EPPgui
 
                     if (field == "PSA")
                         continue;
+                    if (field == "InstallDir")
+                        continue;
                     if (field == "AutotaskAccountsLastRequestDate")
                         continue;
                     if (field == "AutotaskServicesLastModifiedDate")
@@ -1042,7 +1044,15 @@ namespace EPPgui
             // stopPSAModule matches process names with the same casing.
             start.FileName = Path.Combine(Util.getFromReg("InstallDir", ""), "EPP" + PSA + ".exe");
             start.Arguments = "/TestConnection";
-            Process.Start(start);
+            try
+            {
+                Process.Start(start);
+            }
+            catch
+            {
+                // a missing helper is a failed connection
+                return false;
+            }
 
             string sig = "EMPTYQUEUE";
             // Polls every 500 ms with no time limit. It returns only once the module answers on

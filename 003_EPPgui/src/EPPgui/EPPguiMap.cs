@@ -63,6 +63,8 @@ namespace EPPgui
 
         public void PSAclick(DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)     // header click
+                return;
             HiLiteRow(e);
             Map();
         }
@@ -228,6 +230,10 @@ namespace EPPgui
             });
 
             this.ESETview.DataSource = dtESET;
+            // The selection is reset with each table it belongs to, as soon as that table is
+            // replaced, so a click on the new table while the other one loads is kept.
+            this.ESETrow = null;
+            oldESETRowIndex = -1;
             // Rows are sorted by the first column. This assumes the table has at least one column.
             this.ESETview.Sort(this.ESETview.Columns[0], Ascending);
 
@@ -247,15 +253,10 @@ namespace EPPgui
             });
 
             this.PSAview.DataSource = dtPSA;
+            this.PSArow = null;
+            oldPSARowIndex = -1;
             this.PSAview.Sort(this.PSAview.Columns[0], Ascending);
             this.PSAview.Refresh();
-
-            // Reset the selection last, because the rows and indexes it held belong to the old
-            // tables.
-            this.ESETrow = null;
-            this.PSArow = null;
-            oldESETRowIndex = -1;
-            oldPSARowIndex = -1;
         }
     }
 }

@@ -122,7 +122,7 @@ namespace EPPgui
             string sigValue = "";
             string sig = "EMPTYQUEUE";
             RunProcessAndWaitForResponse(startInfo, 5000,
-                           string.Format("EPPeset{0}.exe", tempVersion), ref sigValue, ref sig);
+                           string.Format("EPPeset{0}", tempVersion), ref sigValue, ref sig);
             connectionOK = sig == "CONNECTIONOK";
         }
         /// <summary>
@@ -138,7 +138,7 @@ namespace EPPgui
             Util.purgeQueue("ESETCONNECTION");
             DateTime quitByTime = DateTime.Now.AddMilliseconds(timeOutMilliSeconds);
             Util.Dbg(string.Format("Should finish by {0}", quitByTime));
-            Process.Start(psi);
+            Process.Start(psi)?.Dispose();
             while (sig == "EMPTYQUEUE")
             {
                 if (DateTime.Now.CompareTo(quitByTime) > 0)
@@ -152,6 +152,7 @@ namespace EPPgui
                 foreach (Process p in Process.GetProcessesByName(processName))
                 {
                     p.Kill();
+                    p.Dispose();
                 }
             }
             Util.Dbg(string.Format("Sig = {0}, Value = {1}",sig,sigValue));

@@ -57,12 +57,10 @@ namespace EStats
         public string Installation_name { get { return installation_name; } 
                                           set
                                           {
-                                              // NameValueCollection.Add appends to an existing
-                                              // entry rather than replacing it, so setting the
-                                              // property twice sends both values under one name.
+                                              // Setting the property again replaces the value.
                                               // Null drops the field.
                                               if (value == null) { VALUES.Remove("installation_name"); }
-                                              else VALUES.Add("installation_name",value);
+                                              else VALUES.Set("installation_name",value);
                                               installation_name = value;
                                           }
                                         }
@@ -72,7 +70,7 @@ namespace EStats
             set
             {
                 if (value == null) { VALUES.Remove("location_ip"); }
-                else VALUES.Add("location_ip", value);
+                else VALUES.Set("location_ip", value);
                 location_ip = value;
             }
         }
@@ -82,7 +80,7 @@ namespace EStats
             set
             {
                 if (value == null) { VALUES.Remove("location_country"); }
-                else VALUES.Add("location_country", value);
+                else VALUES.Set("location_country", value);
                 location_country = value;
             }
         }
@@ -92,7 +90,7 @@ namespace EStats
             set
             {
                 if (value == null) { VALUES.Remove("location_state"); }
-                else VALUES.Add("location_state", value);
+                else VALUES.Set("location_state", value);
                 location_state = value;
             }
         }
@@ -102,7 +100,7 @@ namespace EStats
             set
             {
                 if (value == null) { VALUES.Remove("location_city"); }
-                else VALUES.Add("location_city", value);
+                else VALUES.Set("location_city", value);
                 location_city = value;
             }
         }
@@ -115,7 +113,7 @@ namespace EStats
                 // -1 means "not reported" and removes the field. Any other value, including other
                 // negatives, is sent as text.
                 if (value == -1) { VALUES.Remove("client_total_count"); }
-                else VALUES.Add("client_total_count", value.ToString());
+                else VALUES.Set("client_total_count", value.ToString());
                 client_total_count = value;
             }
         }
@@ -125,7 +123,7 @@ namespace EStats
             set
             {
                 if (value == -1) { VALUES.Remove("client_solveren_count"); }
-                else VALUES.Add("client_solveren_count", value.ToString());
+                else VALUES.Set("client_solveren_count", value.ToString());
                 client_solveren_count = value;
             }
         }
@@ -135,7 +133,7 @@ namespace EStats
             set
             {
                 if (value == -1) { VALUES.Remove("server_count"); }
-                else VALUES.Add("server_count", value.ToString());
+                else VALUES.Set("server_count", value.ToString());
                 server_count = value;
             }
         }
@@ -145,7 +143,7 @@ namespace EStats
             set
             {
                 if (value == null) { VALUES.Remove("plugin_version"); }
-                else VALUES.Add("plugin_version", value);
+                else VALUES.Set("plugin_version", value);
                 plugin_version = value;
             }
         }
@@ -218,7 +216,7 @@ namespace EStats
         #endregion
         /// <summary>
         /// Posts every field currently in VALUES. VALUES lives as long as the instance, so each
-        /// call resends what earlier setters and Send overloads added.
+        /// call resends what earlier setters and Send overloads set.
         /// </summary>
         private string send(string key)
         {
@@ -242,21 +240,21 @@ namespace EStats
         }
         /// <summary>
         /// The array goes out as JSON, then UTF-8 Base64. An empty array gives "[]", which becomes
-        /// "W10=". Each call adds another "Products" value to VALUES.
+        /// "W10=". Each call replaces the "Products" value in VALUES.
         /// </summary>
         public string Send(string key, Product[] products)
         {
             var serializer = new JavaScriptSerializer();
             string prods =Base64Encode(serializer.Serialize(products));
              
-            VALUES.Add("Products", prods);
+            VALUES.Set("Products", prods);
             return send(key);
         }
         public string Send(string key, eraLicense[] eralicenses)
         {
             var serializer = new JavaScriptSerializer();
             string licenses = Base64Encode(serializer.Serialize(eralicenses));
-            VALUES.Add("eraLicenses", licenses);
+            VALUES.Set("eraLicenses", licenses);
             return send(key);
         }
         public string Send(string key, Product[] products, eraLicense[] eralicenses)
@@ -264,15 +262,15 @@ namespace EStats
             var serializer = new JavaScriptSerializer();
             string licenses = Base64Encode(serializer.Serialize(eralicenses));
             string prods = Base64Encode(serializer.Serialize(products));
-            VALUES.Add("eraLicenses", licenses);
-            VALUES.Add("Products", prods);
+            VALUES.Set("eraLicenses", licenses);
+            VALUES.Set("Products", prods);
             return send(key);
         }
         public string Send(string key, Message[] messages)
         {
             var serializer = new JavaScriptSerializer();
             string msgs = Base64Encode(serializer.Serialize(messages));
-            VALUES.Add("Messages", msgs);
+            VALUES.Set("Messages", msgs);
             return send(key);
         }
         
@@ -281,8 +279,8 @@ namespace EStats
             var serializer = new JavaScriptSerializer();
             string prods = Base64Encode(serializer.Serialize(products));
             string msgs = Base64Encode(serializer.Serialize(messages));
-            VALUES.Add("Messages", msgs);
-            VALUES.Add("Products", prods);
+            VALUES.Set("Messages", msgs);
+            VALUES.Set("Products", prods);
             return send(key);
         }
         #endregion
