@@ -296,8 +296,9 @@ namespace EPP.Tests
                 Assert.True(Pump(() => eset.Rows.Count == 3 && psa.Rows.Count == 2));
                 Call(w, "contractMapsPSAclick", psa, new DataGridViewCellEventArgs(0, Row(psa, "Agreement ID", "C2")));
                 Assert.Equal("C2", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
+                object esetTable = eset.DataSource, psaTable = psa.DataSource;
                 Click(w, "contractsMapRefresh");
-                Assert.True(Pump(() => Get<object>(Get<object>(w, "contractsMap"), "ESETrow") == null));
+                Assert.True(Pump(() => Get<object>(Get<object>(w, "contractsMap"), "ESETrow") == null && psa.DataSource != psaTable));
                 Click(w, "contractsMapUnmap");
                 Assert.Equal("C2", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
                 Call(w, "contractMapESETclick", eset, new DataGridViewCellEventArgs(0, Row(eset, "ESET Group", "Acme")));
@@ -305,7 +306,7 @@ namespace EPP.Tests
                 Assert.Equal("", Cell("SELECT contractID FROM esetGroup WHERE uuid='g-acme'"));
 
                 // an ESET row clicked while the PSA table still loads is the one mapped
-                object esetTable = eset.DataSource, psaTable = psa.DataSource;
+                esetTable = eset.DataSource; psaTable = psa.DataSource;
                 Click(w, "contractsMapRefresh");
                 Assert.True(Pump(() => eset.DataSource != esetTable));
                 Assert.Same(psaTable, psa.DataSource);
