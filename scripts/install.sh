@@ -8,18 +8,18 @@ INST="/ESET/ESET PSA Plug-in"
 ESTATS_PORT=${ESTATS_PORT:-8787}
 AUTOTASK_DATA=${AUTOTASK_DATA:-$(ls "$repo"/stubs/Autotask/data/autotask.* | head -1)}
 
-for p in 002_EPPeset/EPPeset 001_SelreNexWebReference/SelreNex 004_EPPkrn/EPPkrn 003_EPPgui/EPPgui; do
+for p in EPPeset/EPPeset SelreNex/SelreNex EPPkrn/EPPkrn EPPgui/EPPgui; do
     dotnet build "$repo/$p.csproj" -c Release --nologo -v q -clp:NoSummary
 done
 
 mkdir -p "$INST/ESET6.3" "$INST/ESET5.3"
 # the ERA helper takes its version from its own file name: one build, two names
-cp -r "$repo"/002_EPPeset/bin/Release/. "$INST/ESET6.3/"
-cp -r "$repo"/002_EPPeset/bin/Release/. "$INST/ESET5.3/"
+cp -r "$repo"/EPPeset/bin/Release/. "$INST/ESET6.3/"
+cp -r "$repo"/EPPeset/bin/Release/. "$INST/ESET5.3/"
 for f in EPPeset6.3.exe EPPeset6.3.exe.config EPPeset6.3.pdb; do
     [ -e "$INST/ESET5.3/$f" ] && mv -f "$INST/ESET5.3/$f" "$INST/ESET5.3/${f/6.3/5.3}"
 done
-for p in 001_SelreNexWebReference 004_EPPkrn 003_EPPgui; do
+for p in SelreNex EPPkrn EPPgui; do
     cp -r "$repo/$p/bin/Release/." "$INST/"
 done
 # the Autotask stand-in writes to its data file: it works on a copy

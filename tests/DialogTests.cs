@@ -74,7 +74,7 @@ namespace EPP.Tests
             Util.setToReg("Autotask DataFile", data);
             string installDir = Util.getFromReg("InstallDir", "");
             Util.setToReg("xCreds", "");
-            string helperDir = Path.Combine(Repo, "001_SelreNexWebReference/bin/Debug");
+            string helperDir = Path.Combine(Repo, "SelreNex/bin/Debug");
             // the last with no helper where InstallDir points
             foreach (var (password, result, dir) in new[] { ("Wrong", "Connection failed", helperDir), ("Secret123", "Connection OK", helperDir),
                                                             ("Secret123", "Connection failed", Path.Combine(Repo, "no-such-folder")) })
@@ -108,7 +108,7 @@ namespace EPP.Tests
             // the ERA helper where the server dialog starts it, on the ERA stand-in's example data
             string helper = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "/ESET/ESET PSA Plug-in/ESET6.3";
             Directory.CreateDirectory(helper);
-            foreach (string file in Directory.GetFiles(Path.Combine(Repo, "002_EPPeset/bin/Debug")))
+            foreach (string file in Directory.GetFiles(Path.Combine(Repo, "EPPeset/bin/Debug")))
                 File.Copy(file, Path.Combine(helper, Path.GetFileName(file)), true);
             Util.setToReg("EraApiWrapper DataDir", Path.Combine(Repo, "stubs/EraApiWrapper/data"));
             Util.setToReg("ERA Servers", "|a.example.test|");

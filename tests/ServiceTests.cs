@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EPP.Tests
 {
-    // The service (004_EPPkrn) driven through its own methods, as its timers and its queue loop call them;
+    // The service (EPPkrn) driven through its own methods, as its timers and its queue loop call them;
     // the helpers it starts are the installed ones (scripts/install.sh lays them out).
     [Collection("EPP")]
     public class ServiceTests
