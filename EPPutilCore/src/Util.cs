@@ -110,18 +110,18 @@ namespace EPPutilCore
 			}
 		}
 
-		public static void DbgREST(string v,string method, string JSON = "")
+		public static void DbgREST(string url,string method, string JSON = "")
 		{
-			Dbg(String.Format("REST:METHOD={0}, URL={1}, JSON={2}", method, v, JSON));
+			Dbg(String.Format("REST:METHOD={0}, URL={1}, JSON={2}", method, url, JSON));
 		}
-		private static void forceWrite(String @file, String logFileName, String msg2)
+		private static void forceWrite(String @file, String logFileName, String msg)
 		{
 			int MAX_ATTEMPTS = 10;
 			Boolean done = false;
 			for (int attempt = 0; !done && attempt < MAX_ATTEMPTS; attempt++) try
 				{
 					using (TextWriter tw = new StreamWriter(logFileName, true))
-						tw.WriteLine(msg2);
+						tw.WriteLine(msg);
 					done = true;
 				}
 				catch
@@ -326,11 +326,11 @@ namespace EPPutilCore
 			{
 				if (inbox != null)
 				{
-					String[] folders = inbox.GetValueNames();                                         // get all values
-					Array.Sort(folders, StringComparer.InvariantCulture);                             // sort alphabetically
-					if (folders.Count() != 0)                                                         // if there were values,
+					String[] sigs = inbox.GetValueNames();                                            // get all values
+					Array.Sort(sigs, StringComparer.InvariantCulture);                                // sort alphabetically
+					if (sigs.Count() != 0)                                                            // if there were values,
 					{
-						String keyName = folders.First();                                             // grab the first
+						String keyName = sigs.First();                                                // grab the first
 						sig = keyName.Split('.').Last();                                              // extract the SIG part
 						value = inbox.GetValue(keyName).ToString();
 						inbox.DeleteValue(keyName);                                                   // delete it
@@ -783,7 +783,6 @@ namespace EPPutilCore
 			string sql = getFromReg("__" + tablename + ".sql", "");
 			DataTable data = Util.runSQLFillTable(sql);
 			string headers = getFromReg("__" + tablename + ".headers", "");
-			String[] headerList = (headers.Split('|'));
 			return data;
 		}
 

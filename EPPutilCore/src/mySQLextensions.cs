@@ -8,7 +8,6 @@ namespace EPPutilCore
     {
         public static SQLiteCommand addParams(this SQLiteCommand cmd, params string[] sParams)
         {
-            String s = "SQL: [" + cmd.CommandText + "]";
             for (int i = 0; i < sParams.Length; i++)
             {
                 // Names run @0, @1, … in argument order, so the SQL text must use those
@@ -16,7 +15,6 @@ namespace EPPutilCore
                 String sName = string.Format("@{0}", i);
                 String sVal = sParams[i];
                 cmd.Parameters.Add(new SQLiteParameter(sName, sVal));
-                s += string.Format(", [{0}]", sVal);
             }
             return cmd;
         }
