@@ -188,12 +188,12 @@ namespace EPPpsaCommon
         public abstract void DeflatePriorities();
         public abstract void DeflateServices();
 
-        public abstract void InflateCompanies(int v);
-        public abstract void InflateAgreements(int v);
-        public abstract void InflateAgreementsDetails(int v);
-        public abstract void InflateConfigurations(int v);
-        public abstract void InflatePriorities(int v);
-        public abstract void InflateServices(int v);
+        public abstract void InflateCompanies(int count);
+        public abstract void InflateAgreements(int count);
+        public abstract void InflateAgreementsDetails(int count);
+        public abstract void InflateConfigurations(int count);
+        public abstract void InflatePriorities(int count);
+        public abstract void InflateServices(int count);
 
         public abstract void BaseTables();
         public abstract void populateBaseTable(string bt);
@@ -378,7 +378,7 @@ namespace EPPpsaCommon
             DataTable odt = Util.runSQLFillTable(companyIdListSql);
             foreach (DataRow row in odt.Rows)
             {
-                CompanyIDs.Add(Convert.ToInt32(string.Format($"{ row["accountNumber"] }")));
+                CompanyIDs.Add(Convert.ToInt32($"{ row["accountNumber"] }"));
             }
         }
 
@@ -410,8 +410,8 @@ namespace EPPpsaCommon
         public void ApplyAutoSubmit()
         {
             // Only the exact string TRUE enables either option.
-            bool laut = Util.getFromReg("AutoSubmitAltering") == "TRUE";
-            bool daut = Util.getFromReg("AutoSubmitDeleting") == "TRUE";
+            bool autoSubmitAltering = Util.getFromReg("AutoSubmitAltering") == "TRUE";
+            bool autoSubmitDeleting = Util.getFromReg("AutoSubmitDeleting") == "TRUE";
 
             string reconSql = "SELECT *,rowid FROM psaReconciliation";
             DataTable oldt = Util.runSQLFillTable(reconSql);
@@ -429,14 +429,14 @@ namespace EPPpsaCommon
                 }
                 else if (esetSeatCount == 0)
                 {
-                    if (daut)
+                    if (autoSubmitDeleting)
                     {
                         sql = $"UPDATE psaReconciliation SET autosubmit = 'TRUE' WHERE rowId = '{ rowId }'";
                     }
                 }
                 else
                 {
-                    if (laut)
+                    if (autoSubmitAltering)
                     {
                         sql = $"UPDATE psaReconciliation SET autosubmit = 'TRUE' WHERE rowId = '{ rowId }'";
                     }

@@ -422,28 +422,28 @@ namespace SelreNex.AutotaskAPI
         #region inflate and deflate
         private T[] Samples<T>(string nameField) where T : Entity => Query<T>(Expr(nameField, "beginswith", SamplePrefix));
 
-        public override void InflateServices(int v)
+        public override void InflateServices(int count)
         {
-            Write($"create {v} sample services", atws.create, Enumerable.Range(1, v).Select(i =>
+            Write($"create {count} sample services", atws.create, Enumerable.Range(1, count).Select(i =>
                 new Service { Name = $"{SamplePrefix} Service {i}", Description = $"{SamplePrefix} Service {i}", UnitPrice = 1.0m, IsActive = true }).ToArray<Entity>());
         }
 
-        public override void InflateCompanies(int v)
+        public override void InflateCompanies(int count)
         {
-            Write($"create {v} sample accounts", atws.create, Enumerable.Range(1, v).Select(i =>
+            Write($"create {count} sample accounts", atws.create, Enumerable.Range(1, count).Select(i =>
                 new Account { AccountName = $"{SamplePrefix} Account {i}", AccountType = FirstShown("Account Type"), Active = true }).ToArray<Entity>());
         }
 
-        public override void InflateAgreements(int v)
+        public override void InflateAgreements(int count)
         {
             Account[] accounts = Samples<Account>("AccountName");
             DateTime start = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            Write($"create {v} sample contracts", atws.create, accounts.Take(v).Select((a, i) =>
+            Write($"create {count} sample contracts", atws.create, accounts.Take(count).Select((a, i) =>
                 new Contract { AccountID = a.id, ContractName = $"{SamplePrefix} Contract {i + 1}", ContractCategory = FirstShown("Contract Category"), ContractType = FirstShown("Contract Type"),
                                StartDate = start, EndDate = start.AddYears(1).AddDays(-1), Status = 1 }).ToArray<Entity>());
         }
 
-        public override void InflateAgreementsDetails(int v)
+        public override void InflateAgreementsDetails(int count)
         {
             Contract[] contracts = Samples<Contract>("ContractName");
             Service[] services = Samples<Service>("Name");
@@ -451,11 +451,11 @@ namespace SelreNex.AutotaskAPI
             {
                 return;
             }
-            Write($"add {v} sample services to contracts", atws.create, Enumerable.Range(0, v).Select(i =>
+            Write($"add {count} sample services to contracts", atws.create, Enumerable.Range(0, count).Select(i =>
                 new ContractService { ContractID = contracts[i % contracts.Length].id, ServiceID = services[i % services.Length].id, UnitPrice = 1.0m, InternalDescription = $"{SamplePrefix} Contract Service {i + 1}" }).ToArray<Entity>());
         }
 
-        public override void InflateConfigurations(int v)
+        public override void InflateConfigurations(int count)
         {
             EnsureThereIsAnESETEndpointType();
             Account[] accounts = Samples<Account>("AccountName");
@@ -463,11 +463,11 @@ namespace SelreNex.AutotaskAPI
             {
                 return;
             }
-            Write($"create {v} sample configuration items", atws.create, Enumerable.Range(0, v).Select(i =>
+            Write($"create {count} sample configuration items", atws.create, Enumerable.Range(0, count).Select(i =>
                 new InstalledProduct { AccountID = accounts[i % accounts.Length].id, Type = AssetTypeID(), Active = true, ReferenceTitle = $"{SamplePrefix} Endpoint {i + 1}", SerialNumber = Guid.NewGuid().ToString() }).ToArray<Entity>());
         }
 
-        public override void InflatePriorities(int v)
+        public override void InflatePriorities(int count)
         {
             Util.logToGUI($"{PSA} ticket priorities are a picklist that its API cannot add to: no sample priorities");
         }
