@@ -60,7 +60,7 @@ namespace EPPeset
       }
       string sigName = "/REFRESH";
       bool connectionResult = false;
-      string DataType = "";
+      string sig = "";
       string sigValue="";
       // With no arguments, sigName stays "/REFRESH", so running the program with no arguments
       // performs a refresh.
@@ -92,7 +92,7 @@ namespace EPPeset
           // and when it does, get the <server> element and start connection routine
           if (args.Count() > 1)
           {
-            DataType = "TESTCONNECTION";
+            sig = "TESTCONNECTION";
             if (moduleVersion == "5.3") sigValue = "<server><fqdn>localhost</fqdn><port>2226</port><version>5.3</version><username>Administrator</username><password></password><isDomainCreds>False</isDomainCreds></server>";
             if (moduleVersion == "6.2") sigValue = "<server><fqdn>testserver-62.example</fqdn><port>2223</port><version>6.2</version><username>Administrator</username><password>ENCODED_PASSWORD_PLACEHOLDER</password><isDomainCreds>False</isDomainCreds></server>";
             // If the module version matches none of these, sigValue stays empty and Populate
@@ -102,14 +102,14 @@ namespace EPPeset
           }
           else
           {
-            DataType = "EMPTYQUEUE";
+            sig = "EMPTYQUEUE";
             // This loops without any delay until the queue returns something other than
             // EMPTYQUEUE. Any non-test signal answers SIGNALUNKNOWN and skips the connection test.
-            while (DataType == "EMPTYQUEUE")
+            while (sig == "EMPTYQUEUE")
             {
-              DataType = EPPutilCore.Util.getSig("EPPESET",ref sigValue,false);
+              sig = EPPutilCore.Util.getSig("EPPESET",ref sigValue,false);
             }
-            if (DataType != "TESTCONNECTION")
+            if (sig != "TESTCONNECTION")
             {
               EPPutilCore.Util.sendSig("SIGNALUNKNOWN","GUI",100,"",false);
               break;
@@ -316,8 +316,8 @@ namespace EPPeset
       DataTable groups = G2_Server.queryDatabaseTable("allGroupsAndParents");
       if (groups != null)
       {
-        List<string> mylist = Groups(FQDN, groups, 6);
-        foreach (string groupID in mylist)
+        List<string> groupIDs = Groups(FQDN, groups, 6);
+        foreach (string groupID in groupIDs)
         {
           EPPutilCore.Util.Dbg(string.Format("About to query Database for Groups in {0}", groupID));
           DataTable myClients = G2_Server.Group.getClientsInGroup(groupID);
@@ -412,8 +412,8 @@ namespace EPPeset
 
       if (groups != null)
       {
-        List<string> mylist = Groups(FQDN, groups, 5);
-        foreach (string groupID in mylist)
+        List<string> groupIDs = Groups(FQDN, groups, 5);
+        foreach (string groupID in groupIDs)
         {
           // Now the endpoints/products
           G1_Server.DatabaseQuery_Condition groupFilter = new G1_Server.DatabaseQuery_Condition();
@@ -540,13 +540,13 @@ namespace EPPeset
 
 
     // This is used by V5 and V6 to parse the endpoints and products 
-    static void EndpointsAndProducts(string FQDN, DataTable TCP, int erasVersion, string groupID)
+    static void EndpointsAndProducts(string FQDN, DataTable TClientProducts, int erasVersion, string groupID)
     {
 
-      int i = 0;  // this is a total for each group printed out at end
+      int clientCount = 0;  // this is a total for each group printed out at end
 
       // Process the incoming endpoint table
-      foreach (DataRow Endpoint in TCP.Rows)
+      foreach (DataRow Endpoint in TClientProducts.Rows)
       {
         string endpointID = Endpoint["id"].ToString();
 
@@ -571,8 +571,8 @@ namespace EPPeset
         string OSPlatform = Endpoint["os_platform"].ToString();
         if (OSPlatform == "") OSPlatform = "Microsoft Windows";  // ESET has two product mappings with same name and different OS platform.
 
-        i = i + 1;
-        // Endpoints with no product are counted in i but not stored, so they never appear in the
+        clientCount = clientCount + 1;
+        // Endpoints with no product are counted in clientCount but not stored, so they never appear in the
         // report.
         if (product != "")
         {
@@ -588,9 +588,9 @@ namespace EPPeset
 
       
       // Group_ID_Name is filled for every group before this runs, so the lookup only fails if the
-      // group was never passed through Groups. The count i includes endpoints with an empty
+      // group was never passed through Groups. clientCount includes endpoints with an empty
       // product name, so it can be higher than the number of endpoint rows stored for the group.
-      EPPutilCore.Util.logToGUI(string.Format("Group {0} ({1}) - {2} client(s)", groupID, Group_ID_Name[FQDN + "|" + groupID], i));
+      EPPutilCore.Util.logToGUI(string.Format("Group {0} ({1}) - {2} client(s)", groupID, Group_ID_Name[FQDN + "|" + groupID], clientCount));
     }
 
     // parse the sigValue to get values for server, port, username, password, version, isdomaincreds
