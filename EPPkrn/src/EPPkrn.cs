@@ -259,8 +259,8 @@ namespace EPPkrn
             Util.Dbg("Registry was reset");
 
             // Delete DB
-            string mymydocs = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\SOLVEREN\\SOLVEREN PSA Plug-in\\database";
-            string mydb = mymydocs + "\\EPP.sqlite";
+            string dbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\SOLVEREN\\SOLVEREN PSA Plug-in\\database";
+            string mydb = dbFolder + "\\EPP.sqlite";
             try
             {
                 // File.Delete throws if the file is in use; the failure is logged and the
@@ -341,10 +341,10 @@ namespace EPPkrn
 
             // Start PSA Sync Timer
             // At this point, the PSA has not been synced, so the count persisted in the registry / Sqlite will show zero until the first sync occurs
-            int interval2 = Int32.Parse(Util.getFromReg("SyncIntervalPSA", "120"));
+            int psaInterval = Int32.Parse(Util.getFromReg("SyncIntervalPSA", "120"));
             PSAtimer.Elapsed += PSAtick;
-            if (interval2 > 0) PSAtimer.Interval = interval2 * minute; else PSAdisabled = true;
-            PSAnext = DateTime.Now.AddMinutes(interval2);
+            if (psaInterval > 0) PSAtimer.Interval = psaInterval * minute; else PSAdisabled = true;
+            PSAnext = DateTime.Now.AddMinutes(psaInterval);
             Util.Dbg($"PSAnext = {PSAnext}");
             PSAtimer.Start();
 
@@ -438,8 +438,7 @@ namespace EPPkrn
             {
                 PSAnext = DateTime.Now.AddMinutes(interval);
                 Util.Dbg($"PSAnext = {PSAnext}");
-                // This is the same as interval * minute, e.g. 120 gives 7,200,000 ms.
-                PSAtimer.Interval = interval * 60.0 * 1000.0;
+                PSAtimer.Interval = interval * minute;
                 Util.logToGUI($"BLUE.Sync interval for {PSA} is now {interval} min.");
                 PSAdisabled = false;
             }
@@ -457,7 +456,7 @@ namespace EPPkrn
             {
                 ESETnext = DateTime.Now.AddMinutes(interval);
                 Util.Dbg($"ESETnext = {ESETnext}");
-                ESETtimer.Interval = interval * 60.0 * 1000.0;
+                ESETtimer.Interval = interval * minute;
                 Util.logToGUI($"BLUE.Sync interval for SOLVEREN is now {interval} min.");
                 ESETdisabled = false;
             }
@@ -661,13 +660,13 @@ namespace EPPkrn
             // 2. Endpoint Count
             // =================== 
             string qryr = "SELECT esetEndpoint.productName As product, Count(esetEndpoint.productName) As seats FROM esetEndpoint INNER JOIN esetGroup On esetEndpoint.groupID = esetGroup.uuid WHERE esetGroup.type = 'static' And esetEndpoint.active = 'TRUE' Group By esetEndpoint.productName";
-            DataTable dr = Util.runSQLFillTable(qryr);
+            DataTable seatTable = Util.runSQLFillTable(qryr);
 
             int totalSeats = 0;
             List<EStats.EStats.Product> myproducts = new List<EStats.EStats.Product>();
             
-            if (dr != null)
-            foreach (DataRow row in dr.Rows)
+            if (seatTable != null)
+            foreach (DataRow row in seatTable.Rows)
             {
                 string product = row["product"].ToString();
                 int seatsPerProduct = Int32.Parse(row["seats"].ToString());
@@ -681,13 +680,13 @@ namespace EPPkrn
             estat.Client_solveren_count = totalSeats;
             Util.Dbg("Estats Total Seats: " + totalSeats.ToString());
             string eraServers = Util.getFromReg("ERA Servers", "|");
-            string[] cntESets = eraServers.Split('|');
+            string[] serverNames = eraServers.Split('|');
             // The list has empty ends, e.g. "|a|b|" splits into "", "a", "b" and "", so the
             // empty entries are not counted: 2 servers.
-            int ulcnt = cntESets.Count(s => s != "");
-            Util.setToReg("Total ERA servers", ulcnt.ToString());
-            estat.Server_count  = ulcnt;
-            Util.Dbg("Estats Server count: " + ulcnt.ToString());
+            int serverCount = serverNames.Count(s => s != "");
+            Util.setToReg("Total ERA servers", serverCount.ToString());
+            estat.Server_count  = serverCount;
+            Util.Dbg("Estats Server count: " + serverCount.ToString());
 
             // and Report everything to Estats
             try // to connect to SOLVEREN's ESTAT server
@@ -732,10 +731,10 @@ namespace EPPkrn
         ///       /DOWNLOAD          // downloads
         ///       /SETSQL            // sets up the sqlite tables
         /// </summary>
-        static public bool CallProcess(string s, string arg = "")
+        static public bool CallProcess(string helper, string arg = "")
         {
             // This part of the code is for KRN only calling PSA.
-            if (s == PSA && arg.ToUpper() != "/SETSQL" && arg.ToUpper() != "/BASE")
+            if (helper == PSA && arg.ToUpper() != "/SETSQL" && arg.ToUpper() != "/BASE")
             {
                 // Every PSA operation except /SETSQL and /BASE needs stored credentials and a
                 // completed EPPeset run; otherwise it returns false without starting a process.
@@ -748,53 +747,53 @@ namespace EPPkrn
             //
             // ESET 6.3+ and 6.4 servers share the 6.3 wrapper
             //
-            if (s == "ESET6.3+" || s == "ESET6.4")
+            if (helper == "ESET6.3+" || helper == "ESET6.4")
             {
-                s = "ESET6.3";
+                helper = "ESET6.3";
             }
             
-            Util.logToGUI($"STATUS.CallProcess: {s}, arg: {arg}");
+            Util.logToGUI($"STATUS.CallProcess: {helper}, arg: {arg}");
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.UseShellExecute = false;
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             startInfo.CreateNoWindow = true;
             startInfo.ErrorDialog = false;
             startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in";
-            if( s.StartsWith("ESET"))
+            if( helper.StartsWith("ESET"))
             {
-                startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in\\" + s;
+                startInfo.WorkingDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + "\\ESET\\ESET PSA Plug-in\\" + helper;
             }
 
             // The file name is the lowercased helper name; e.g. PSA "autotask" runs
             // EPPautotask.exe from the plug-in folder. Process.Start needs the platform's separator.
-            startInfo.FileName = $"{startInfo.WorkingDirectory}\\EPP{s.ToLower()}.exe".Replace('\\', Path.DirectorySeparatorChar);
+            startInfo.FileName = $"{startInfo.WorkingDirectory}\\EPP{helper.ToLower()}.exe".Replace('\\', Path.DirectorySeparatorChar);
             
             startInfo.Arguments = arg;
-            Util.logToGUI($"STATUS.process: {s}, args: {arg}, WD: {startInfo.WorkingDirectory}, filename: {startInfo.FileName}");
+            Util.logToGUI($"STATUS.process: {helper}, args: {arg}, WD: {startInfo.WorkingDirectory}, filename: {startInfo.FileName}");
             using Process proc = new Process();
             proc.StartInfo = startInfo;
             proc.Start();
 
-            Util.logToGUI($"Started EPP{s}.exe, PID = {proc.Id}");
+            Util.logToGUI($"Started EPP{helper}.exe, PID = {proc.Id}");
 
             // report progress to the GUI every second while waiting
-            int countr = 0;
+            int secondsWaited = 0;
             // This polls once a second with no upper limit, so the caller, usually the queue loop,
-            // is blocked until the helper exits. countr is roughly the number of seconds waited.
+            // is blocked until the helper exits. secondsWaited is roughly the number of seconds waited.
             while (!proc.WaitForExit(1000))
             {
-                countr++;
+                secondsWaited++;
 
-                // Progress goes to the PSA counter only when s is exactly the PSA name; every
+                // Progress goes to the PSA counter only when helper is exactly the PSA name; every
                 // other helper, including the remapped ESET names, reports as the ESET
                 // counter.
-                if (s == PSA)
+                if (helper == PSA)
                 {
-                    Util.sendSig("PSASYNCINPROGRESS", "GUI", 100, countr.ToString(), true);
+                    Util.sendSig("PSASYNCINPROGRESS", "GUI", 100, secondsWaited.ToString(), true);
                 }
                 else
                 {
-                    Util.sendSig("ESETSYNCINPROGRESS", "GUI", 100, countr.ToString(), true);
+                    Util.sendSig("ESETSYNCINPROGRESS", "GUI", 100, secondsWaited.ToString(), true);
                 }
 
 
@@ -803,12 +802,12 @@ namespace EPPkrn
             // Only exit code 0 counts as success.
             if (proc.ExitCode == 0)
             {
-                Util.logToGUI($"GREEN.EPP{s}.exe ended with status: {proc.ExitCode}");
+                Util.logToGUI($"GREEN.EPP{helper}.exe ended with status: {proc.ExitCode}");
                 return true;
             }
             else
             {
-                Util.logToGUI($"RED.EPP{s}.exe ended with status: {proc.ExitCode} - (should be 0)");
+                Util.logToGUI($"RED.EPP{helper}.exe ended with status: {proc.ExitCode} - (should be 0)");
                 return false;
             }
         }
