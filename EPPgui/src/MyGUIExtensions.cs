@@ -13,8 +13,7 @@ public static class MyGUIExtensions {
     /// <param name="s">string to translate</param>
     public static string PsaCustom(this string s) {
         // Reads the vendor name saved under the "PSA" setting, with an empty default.
-        string mehid = EPPutilCore.Util.getFromReg("PSA", "");
-        return PsaCustom(s, mehid);
+        return PsaCustom(s, EPPutilCore.Util.getFromReg("PSA", ""));
     }
     /// <summary>
     /// PSA-specific strings in GUI, to prevent user confusion

@@ -11,7 +11,7 @@ namespace EPPgui
 {
     public partial class DownloadFilter : Form
     {
-        private Color oldPSAColor;
+        private Color oldRowColor;
         private DataGridViewRow BTrow;
         private int oldBTRowIndex = -1;
         private string currentFilter;
@@ -42,7 +42,7 @@ namespace EPPgui
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private void polulateDFGridview(string selectedTable)
+        private void populateDFGridview(string selectedTable)
         {
             // The category matches as a prefix, so this loads every row whose criterion starts
             // with the picked node's text.
@@ -59,10 +59,9 @@ namespace EPPgui
 
         private void DFShow_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedCellCollection x = DFdataGridView.SelectedCells;
             // A row with several selected cells is set and saved once per cell, with the same
             // value each time.
-            foreach (DataGridViewCell c in x)
+            foreach (DataGridViewCell c in DFdataGridView.SelectedCells)
             {
                 DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value = "TRUE";
                 UpdateFilter(currentFilter, DFdataGridView.Rows[c.RowIndex].Cells["Name"].Value.ToString(), DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value.ToString());
@@ -78,8 +77,7 @@ namespace EPPgui
 
         private void DFHide_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedCellCollection x = DFdataGridView.SelectedCells;
-            foreach (DataGridViewCell c in x)
+            foreach (DataGridViewCell c in DFdataGridView.SelectedCells)
             {
                 DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value = "FALSE";
                 UpdateFilter(currentFilter, DFdataGridView.Rows[c.RowIndex].Cells["Name"].Value.ToString(), DFdataGridView.Rows[c.RowIndex].Cells["Show"].Value.ToString());
@@ -88,9 +86,8 @@ namespace EPPgui
 
         private void DFInvertSelection_Click(object sender, EventArgs e)
         {
-            DataGridViewSelectedCellCollection x = DFdataGridView.SelectedCells;
             HashSet<int> inverted = new HashSet<int>();
-            foreach (DataGridViewCell c in x)
+            foreach (DataGridViewCell c in DFdataGridView.SelectedCells)
             {
                 // A row flips once, whichever of its cells are selected.
                 if (!inverted.Add(c.RowIndex)) continue;
@@ -131,7 +128,7 @@ namespace EPPgui
             if (oldBTRowIndex != -1)
             {
                 foreach (DataGridViewCell c2 in DFdataGridView.Rows[oldBTRowIndex].Cells)
-                    c2.Style.BackColor = oldPSAColor;
+                    c2.Style.BackColor = oldRowColor;
             }
             oldBTRowIndex = rowNum;
 
@@ -143,7 +140,7 @@ namespace EPPgui
                 {
                     // Only the last cell's colour is kept, and every cell of the row gets it back
                     // when the row is restored.
-                    oldPSAColor = c.Style.BackColor;
+                    oldRowColor = c.Style.BackColor;
                     c.Style.BackColor = Color.Gold;
                 }
             }
@@ -155,7 +152,7 @@ namespace EPPgui
         {
             // This is set before loading so the buttons save to this category.
             currentFilter = e.Node.Text;
-            polulateDFGridview(e.Node.Text);
+            populateDFGridview(e.Node.Text);
         }
     }
 }

@@ -370,17 +370,17 @@ namespace EPPgui
             eSETConsoleToolStripMenuItem.DropDownItems.Clear();
             string eraStr = Util.getFromReg("ERA Servers", "|");
             string[] eraList = eraStr.Split(new char[] { '|' });
-            foreach (string field in eraList)
+            foreach (string eraServer in eraList)
             {
-                if (field.Equals(""))
+                if (eraServer.Equals(""))
                 {
                 }
                 else
                 {
-                    ToolStripMenuItem tool = new ToolStripMenuItem(field.ToString());
-                    tool.Name = field.ToString();
+                    ToolStripMenuItem tool = new ToolStripMenuItem(eraServer);
+                    tool.Name = eraServer;
                     tool.Size = new System.Drawing.Size(152, 22);
-                    tool.Text = field.ToString();
+                    tool.Text = eraServer;
                     tool.Click += esetConsoleStripMenuItem_Click;
                     esetViews.Add(tool);
                 }
@@ -425,9 +425,9 @@ namespace EPPgui
                     // OpenSubKey returns null when the key is absent. The resulting exception,
                     // like a missing InstallDir or a failed start, lands in the catch below.
                     RegistryKey localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey, RegistryKeyPermissionCheck.ReadSubTree);
-                    var tmpstr = localKey.GetValue("InstallDir").ToString() + "\\Console.exe";
-                    showProgress(String.Format("Opening ESET Remote Administator Console at {0}",tmpstr));
-                    System.Diagnostics.Process.Start(tmpstr);
+                    var consolePath = localKey.GetValue("InstallDir").ToString() + "\\Console.exe";
+                    showProgress(String.Format("Opening ESET Remote Administator Console at {0}",consolePath));
+                    System.Diagnostics.Process.Start(consolePath);
                 }
                 catch
                 {
@@ -462,8 +462,8 @@ namespace EPPgui
                 {
                     string subkey = @"SOFTWARE\ESET\ESET Remote Administrator\Console\CurrentVersion\Info";
                     RegistryKey localKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(subkey, RegistryKeyPermissionCheck.ReadSubTree);
-                    var tmpstr = localKey.GetValue("InstallDir").ToString() + "\\Console.exe";
-                    System.Diagnostics.Process.Start(tmpstr);
+                    var consolePath = localKey.GetValue("InstallDir").ToString() + "\\Console.exe";
+                    System.Diagnostics.Process.Start(consolePath);
                 }
                 catch
                 {
@@ -798,8 +798,7 @@ namespace EPPgui
 
         private void ExportSettings()
         {
-            DialogResult result = DialogResult.Cancel;
-            result = sfdSettings.ShowDialog();
+            DialogResult result = sfdSettings.ShowDialog();
             if (result == DialogResult.OK)
             {
                 // The credentials file is the registry dump from buildSettingsContents, so it
@@ -810,9 +809,9 @@ namespace EPPgui
                 // DefaultExt makes the dialog supply the extension these names depend on.
                 string CredsFile = sfdSettings.FileName.Replace(".epp", "_creds.epp");
                 Util.Dbg("Saving creds to " + CredsFile);
-                StreamWriter credsFile = new StreamWriter(CredsFile, false);
-                credsFile.Write(strCreds);
-                credsFile.Close();
+                StreamWriter credsWriter = new StreamWriter(CredsFile, false);
+                credsWriter.Write(strCreds);
+                credsWriter.Close();
                 showProgress(String.Format("{0} exported",CredsFile));
 
                 string strMappings = buildSettingsContents(false, true);
@@ -983,12 +982,12 @@ namespace EPPgui
         private void ImportSettings()
         {
             tabControlMain.SelectedTab = tabPageRefreshLog;
-            string settings = "";
+            string settingsFile = "";
             if (ofdSettings.ShowDialog() == DialogResult.OK)
             {
-                settings = ofdSettings.FileName;
-                showProgress("Reading settings FROM file " + settings);
-                var st = File.ReadAllText(settings);
+                settingsFile = ofdSettings.FileName;
+                showProgress("Reading settings FROM file " + settingsFile);
+                var st = File.ReadAllText(settingsFile);
                 // Returns null when the database never reports as created. In that case no
                 // registry value is written, and installGroupsAndProducts returns at once.
                 XElement xSettings = installSettings(st);
@@ -998,7 +997,7 @@ namespace EPPgui
                 verifyESETconnectivityAndPerformInitialDownload();
                 verifyPSAConnectivityAndPerformInitialDownload();
                 installGroupsAndProducts(xSettings);
-                showProgress(String.Format("{0} has been imported",settings));
+                showProgress(String.Format("{0} has been imported",settingsFile));
                 showProgress(String.Format("ORANGE.You may want to sync ESET and/or {0} next",PSA));
                 // Keys starting with "Last " are also skipped on export. Here they are removed
                 // from this machine after every import.
@@ -1187,8 +1186,7 @@ namespace EPPgui
                 return (null);
             }
 
-            var strReader = new StringReader(settings);
-            XElement xSettings = XElement.Parse(strReader.ReadToEnd());
+            XElement xSettings = XElement.Parse(settings);
             // Every exported entry is written back as-is. This is why buildSettingsContents skips
             // install-specific and runtime keys: any key not skipped there would overwrite the
             // target machine's value.
@@ -1428,8 +1426,7 @@ namespace EPPgui
                     System.Diagnostics.Process.Start("https://" + psaUrl);
                     break;
                 case "salesforce":
-                    String theUrl = "https://login.salesforce.com/";
-                    System.Diagnostics.Process.Start(theUrl);
+                    System.Diagnostics.Process.Start("https://login.salesforce.com/");
                     break;
                 case "netsuite":
                     System.Diagnostics.Process.Start("https://" + psaUrl);
@@ -1928,7 +1925,7 @@ namespace EPPgui
                 foreach (Process proc in Process.GetProcesses())
                 {
                     // StartsWith is case-sensitive, so this matches only the lower-cased module
-                    // name built in PSATestConnection, such as SelreNex.
+                    // name built in PSATestConnection, such as EPPautotask.
                     if (proc.ProcessName.StartsWith(String.Format("EPP{0}",PSA.ToLower())))
                     {
                         proc.Kill();

@@ -135,8 +135,7 @@ namespace EPPgui
                 {
                     // A header missing from either row's columns throws here. It is logged, and
                     // the remaining headers are still copied.
-                    object o = this.PSArow.Cells[h].Value;
-                    this.ESETrow.Cells[h].Value = o;
+                    this.ESETrow.Cells[h].Value = this.PSArow.Cells[h].Value;
                 }
                 catch (Exception ex)
                 {
@@ -205,8 +204,7 @@ namespace EPPgui
             // nothing catches it.
             foreach (string p in ESETupdateParms.Split('|'))
             {
-                string val = this.ESETrow.Cells[p].Value.ToString();
-                parms.Add(val);
+                parms.Add(this.ESETrow.Cells[p].Value.ToString());
             }
             Util.runSQLNonQuery(ESETupdate, parms.ToArray());
         }

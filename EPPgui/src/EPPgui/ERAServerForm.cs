@@ -33,7 +33,7 @@ namespace EPPgui
         /// These flags are static and shared by every instance of this dialog.
         /// </summary>
         private static bool connectionOK = false;
-        private static bool testConnectectionSuccessful = false;
+        private static bool testConnectionSuccessful = false;
         private static bool userChangedPort = false;
 
         public ERAServerForm(string Operation, System.Windows.Forms.ListView.ListViewItemCollection servers, string serverNames)
@@ -161,7 +161,7 @@ namespace EPPgui
         private void TestConnectionButton_Click(object sender, EventArgs e)
         {
             // Reset so that the Add/Save handler acts only on the result of this run.
-            testConnectectionSuccessful = false; //reset
+            testConnectionSuccessful = false; //reset
             string serverXML = collect();
             XElement server = XElement.Parse(serverXML);
             string fqdn = server.Elements("fqdn").First().Value;
@@ -180,7 +180,7 @@ namespace EPPgui
 
             if (connectionOK)
             {
-                testConnectectionSuccessful = true;
+                testConnectionSuccessful = true;
                 MessageBox.Show(string.Format("Connection OK\nServer: {0}", fqdn), "Connection OK", MessageBoxButtons.OK, MessageBoxIcon.None);
             }
             else
@@ -194,7 +194,7 @@ namespace EPPgui
             // Add/Save always runs the test again, and settings are stored only if it passes.
             // serverName and the other fields come from the collect() call in that run.
             TestConnectionButton_Click(sender, e);
-            if (testConnectectionSuccessful)
+            if (testConnectionSuccessful)
             {
                 System.Windows.Forms.ListViewItem newServer = new System.Windows.Forms.ListViewItem();
                 newServer.ImageIndex = 0;

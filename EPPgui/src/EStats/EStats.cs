@@ -39,7 +39,7 @@ namespace EStats
         /// </summary>
         private static string otherchar = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
-        // The registry setting "EStats URL" points the reports elsewhere (e.g. a local stand-in).
+        // The registry setting "EStats URL" points the reports elsewhere.
         private string server_url = EPPutilCore.Util.getFromReg("EStats URL", "https://stats-service.example/plugin_statistics/");
 
         /// <summary>
@@ -226,8 +226,7 @@ namespace EStats
                 // The key is appended to server_url without encoding. VALUES is posted as a form
                 // body, and the reply bytes are read in the system's default ANSI code page.
                 byte[] responsebytes = client.UploadValues(string.Format("{0}{1}",server_url,key), "POST", VALUES);
-                string responsebody = Encoding.Default.GetString(responsebytes);
-                result = responsebody;
+                result = Encoding.Default.GetString(responsebytes);
             }
   
  
