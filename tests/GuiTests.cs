@@ -493,7 +493,7 @@ namespace EPP.Tests
                 Click(w, "inflateToolStripMenuItem_Click");
                 Assert.Empty(Sigs("KRN"));
                 Assert.Contains("You need to setup credentials to your Autotask server", Log(w));
-                // no service manager and every process named mono-sgen here under Mono: the code runs and says so
+                // no service manager and every process named mono-sgen under Mono: the code runs and says so
                 Click(w, "restartServiceToolStripMenuItem_Click");
                 Assert.Contains("Restarting Plug-in Service - FAILED", Log(w));
                 Click(w, "stopESETModuleToolStripMenuItem_Click");
